@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+
+using Pritatro.CommonCPS.Messaging.RadioLib;
+
+namespace Pritatro.CommonCPS.RMC.RaidoManagementStyle
+{
+    public partial class PCRSkin : ResourceDictionary
+    {
+        /// <summary>
+        /// Constructor does no setup of its own beyond the base dictionary.
+        /// </summary>
+        public PCRSkin()
+        {
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using Pritatro.CommonCPS.Server.CommonDBConstants;
+namespace RFResourceRepository
+{
+    /// <summary>
+    /// Lazily creates one ASTROResource and hands back that same object on every later call.
+    /// </summary>
+    public static class ASTROResourceHelper
+    {
+        private static RFResourceHelperBase retValue;
+
+        public static RFResourceHelperBase Instance()
+
+        {
+          // Unsynchronized check, so two threads calling first at the same time may each create an
+          // instance.
+          if (retValue == null)
+             retValue = new ASTROResource();
+          return retValue;
+        }
+
+    }//END OF CLASS
+}//END OF NAMESPACE
