@@ -1,9 +1,7 @@
 using Autofac;
-using Pritatro.Common.CommonCore.Common;
 using Pritatro.Common.CommonCore.Interface;
 using Pritatro.Common.CommonEntity;
 using Pritatro.Common.Communication.CommonUtil;
-using Pritatro.Common.ComponentObjectInterop;
 using Pritatro.Common.Proxy.CCCAdapter;
 using Pritatro.Common.ProxyCore;
 using Pritatro.Common.ProxyCore.Processor;
@@ -12,8 +10,6 @@ using Pritatro.Common.ProxyCore.Service;
 using Pritatro.Common.ProxyCore.Device;
 using Pritatro.Common.ProxyCore.FWDL;
 using Pritatro.Common.GuiWcfService;
-using Pritatro.Common.DataAccess;
-using Pritatro.Common.GuiWcfService.Repository;
 using Pritatro.DPCommon.CommonCoreInterface;
 using Pritatro.DPCommon.CommonUtility;
 

@@ -179,8 +179,8 @@ namespace Pritatro.Common.CommonCore
                 {
                     FileInfo fi = new FileInfo(s);
 
-                    // right now we only allow pcp files
-                    if (fi.Extension == ".pcp" && File.Exists(s))
+                    // right now we only allow pcp files (device programmer) and ccp files (job processor)
+                    if ((fi.Extension == ".pcp" || fi.Extension == ".ccp") && File.Exists(s))
                     {
                         list.Add(s);
                     }

@@ -6,6 +6,7 @@ using Pritatro.Common.CommonEntity;
 using Pritatro.Common.CommonLog;
 using Pritatro.Common.CommonUtility;
 using Pritatro.Common.Communication;
+using CommonUtil = Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.ConfigurationGUI.Services;
 using Pritatro.Common.ConfigurationGUI.UserControl;
 using Pritatro.Common.CustomException;
@@ -13,14 +14,11 @@ using Pritatro.Common.GuiWcfContract;
 using Pritatro.Common.JPDP_Resources;
 using Pritatro.Common.Proxy.CCCAdapter;
 using Pritatro.Common.ProxyCore;
-using Pritatro.Common.ProxyCore.Constant;
-using Pritatro.CommonCPS.Entity.ResourceBundle;
 using Pritatro.CommonCPS.RadioManagement.CommonControls;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.DPCommon.JobServiceAccessor;
 using Pritatro.Executor.CommonUtility;
-using ProxyCore.Constant;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -142,7 +140,7 @@ namespace Pritatro.Common.ConfigurationGUI
             }
             else
             {
-                Icon = new BitmapImage(new Uri("pack://application:,,,/Configuration;component/Images/rm-dp.ico"));
+                Icon = new BitmapImage(new Uri("pack://application:,,,/Images/rm-dp.ico"));
             }
 
             // The culture may be right-to-left, so the layout direction follows it. On an invalid
@@ -356,7 +354,7 @@ namespace Pritatro.Common.ConfigurationGUI
                         _configValue.NeedConfirm = !_appConfig.ConfirmationExecuteJob;
                     }
                     // This runs on every DataProgrammer save, whether or not the value changed.
-                    ConfirmationSettingChange(!_appConfig.ConfirmationExecuteJob);
+                    ConfirmationSettingChange(_appConfig.ConfirmationExecuteJob);
                 }
                 // only restart Proxy service when value Changed
                 if (_original.CheckValueChanged(_appConfig))
@@ -384,8 +382,8 @@ namespace Pritatro.Common.ConfigurationGUI
                             // RadioManager restarts the job processor service under a fixed name.
                             // DataProgrammer uses the proxy service name from the configuration.
                             string serviceName = _appConfig.HostType == ServerHostType.RadioManager
-                                ? "PritatroRMJobProcessor"
-                                : _appConfiguration.GetProxyServiceFullName;
+                                ? "Pritatro RM Job Processor"
+                                : _appConfiguration.GetProxyServiceDisplayName;
 
                             if (!ServiceOperation.ServiceExisted(serviceName))
                             {

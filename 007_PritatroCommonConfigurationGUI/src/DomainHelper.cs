@@ -1,4 +1,5 @@
 using System;
+using Pritatro.Common.ConfigurationGUI.Logic.WpfExtensions;
 
 namespace Pritatro.Common.ConfigurationGUI
 {

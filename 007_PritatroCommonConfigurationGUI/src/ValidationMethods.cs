@@ -1,7 +1,6 @@
 using JPDP_Resources = Pritatro.Common.JPDP_Resources.RMDeviceMontior;
 using System.Windows;
 using System.Windows.Controls;
-using Pritatro.Common.Utilities;
 using System.Text.RegularExpressions;
 
 namespace Pritatro.Common.ConfigurationGUI
@@ -19,7 +18,7 @@ namespace Pritatro.Common.ConfigurationGUI
             }
             else
             {
-                return new ValidationResult(false, JPDP_Resources.DigitTip);
+                return new ValidationResult(false, JPDP_Resources.RMDeviceMontior.DigitTip);
             }
         }
     }

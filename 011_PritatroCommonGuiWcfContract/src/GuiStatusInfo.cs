@@ -42,7 +42,13 @@ namespace Pritatro.Common.GuiWcfContract
             Write,
             SwitchOver,
             WriteSwitchOver,
-            NoJob
+            NoJob,
+            Detection,
+            SoftwareUpgrade,
+            Full,
+            AUTOUPDATE,
+            ReadRO = Read,
+            Update = Write
         }
 
         /// <summary>
@@ -133,6 +139,116 @@ namespace Pritatro.Common.GuiWcfContract
             OffP_CacheUploadFile_JobFailed,
             [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
             OffP_CacheOfflineCancelFile,
+            // States of the other program versions.
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Success)]
+            OfflineDLBlotProcessed,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Success)]
+            OfflineDownloadTaskCompleted,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Success)]
+            OfflineJobCompletedAccepted,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Failed)]
+            DETECTION_FAILED,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Failed)]
+            RESCAN_FAILED,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Failed)]
+            OfflineDownloadTaskFailed,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Processing)]
+            WAIT,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Processing)]
+            DETECTING,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Processing)]
+            BOTH_STA,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Processing)]
+            awaitingSessionOpen,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Processing)]
+            retrivingBasicInfo,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Processing)]
+            waitingForDevice,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Processing)]
+            progressBar,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Processing)]
+            BEGIN_UPGRADING,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Processing)]
+            BEGIN_RESET_PASSWORD,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Processing)]
+            PAUSING,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Processing)]
+            RESUMING,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Processing)]
+            REMOVING,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Processing)]
+            Scheduled,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            OFF_US,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            OFF_US_BY_FMRO,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            UPDATED_BY_FMRO,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            RESCAN_OFF_US,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            progressAlertOrange,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            uploadFailed,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            Stop,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            Delete_Cancel,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            Delete_Expire,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            Delete_Fail,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            Delete_Reserved,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            Delete_SwitchOverSuc,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            Delete_JobCancelFromServer,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            Delete_OfflineJobCancelByServer,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            Delete_JobCancelByServer_FromOfflineToOnline,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            OfflineJobIncompletedAccepted,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            OfflineJobDeclined,
+            // Names of the other program versions for the states above.
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Success)]
+            Completed = JobPerformed,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Success)]
+            Performed = JobPerformed,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Success)]
+            FINISH = JobPerformed,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Success)]
+            NoJob = NoNewJob,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Success)]
+            Finished = FinishDownloadingOfflineJob,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Failed)]
+            FAIL = JobFailed,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Failed)]
+            FAILURE = JobFailed,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Processing)]
+            Executing = CommunicatingWithDevice,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Processing)]
+            Running = CommunicatingWithDevice,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Processing)]
+            PROCESSING = CommunicatingWithDevice,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Processing)]
+            PENDING = AwaitingUserConfirm,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Processing)]
+            awaitingUploadingFiles = AwaitingUploadingFiles,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Processing)]
+            FinishedDownloadingFiles = FinishDownloadingAndAwaitingExecutingJob,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            Expired = JobExpired,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            DownloadFailed = DownLoadJobFail,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            DownloadFilesFail = DownLoadJobFail,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            CANCELbyDP_OfflineJob = OffP_DPCanceledDownloadedJob,
+            [GuiStateAttributes(GUIDisplayState = GUIDisplayState.Warning)]
+            Delete_AsOfflineJobImportExport = OffP_Delete_AsOfflineJobImportExport,
         }
         /// <summary>
         /// Marks a GuiState member with the severity the window shows for it. The default
@@ -164,12 +280,13 @@ namespace Pritatro.Common.GuiWcfContract
             Success = 00,
             Failed = 01,
             Warning = 02,
-            Processing = 03
+            Processing = 03,
+            FAILURE = Failed,
+            Running = Processing
         }            
 
         /// <summary>
-        /// Cache for GetDisplayState, filled lazily and never cleared. A plain Dictionary shared
-        /// across calls has no locking here.
+        /// Cache for GetDisplayState, filled lazily and never cleared; GetDisplayState locks it.
         /// </summary>
         static Dictionary<GuiState, GUIDisplayState> _mapState = new Dictionary<GuiState, GUIDisplayState>();
 
@@ -180,6 +297,15 @@ namespace Pritatro.Common.GuiWcfContract
         public GuiStatusInfo()
         {
             createdTime = DateTime.UtcNow;
+        }
+
+        /// <summary>
+        /// An item that is no job of a radio, such as the client's own update: paccenter is shown
+        /// as its name.
+        /// </summary>
+        public GuiStatusInfo(Guid idVal, GuiState guiCurrStateVal, TaskType jobTaskTypeVal, string deviceAliasVal, string deviceIdVal, int switchOverDelayMinVal, DateTime createdTimeVal, DateTime jobCreatedTimeVal, DateTime modifiedTimeVal, int errCodeVal, string snVal, string modelNumberVal, string paccenter, int progress, bool isAutoTriggered)
+            : this(idVal, guiCurrStateVal, jobTaskTypeVal, deviceAliasVal, deviceIdVal, progress, createdTimeVal, jobCreatedTimeVal, modifiedTimeVal, errCodeVal, snVal, modelNumberVal, default(Pritatro.CommonCPS.Server.CommonDBConstants.ConnectionMethod), paccenter, switchOverDelayMinVal, isAutoTriggered)
+        {
         }
 
         public GuiStatusInfo(Guid idVal, GuiState guiCurrStateVal, TaskType jobTaskTypeVal, string deviceAliasVal, string deviceIdVal, int progressVal, DateTime createdTimeVal, DateTime jobCreatedTimeVal, DateTime modifiedTimeVal, int errCodeVal, string snVal, string modelNumberVal, Pritatro.CommonCPS.Server.CommonDBConstants.ConnectionMethod connMethod, string jobNameVal, int switchOverDelayMinVal,bool autoUpdateClientVal)
@@ -403,6 +529,9 @@ namespace Pritatro.Common.GuiWcfContract
         /// </summary>
         public static GUIDisplayState GetDisplayState(GuiState state)
         {
+            // Called from WCF and worker threads at once; the cache is shared.
+            lock (_mapState)
+            {
             if (_mapState.ContainsKey(state))
             {
                 return _mapState[state];
@@ -437,6 +566,7 @@ namespace Pritatro.Common.GuiWcfContract
             // state.
             _mapState[state] = displayState;
             return displayState;
+            }
         }
 
 

@@ -1,7 +1,9 @@
 using Autofac;
 using System;
+using System.Configuration;
 using System.ServiceModel;
 using System.ServiceModel.Description;
+using Pritatro.Common.GuiWcfContract;
 
 namespace Pritatro.Common.GuiWcfService
 {
@@ -18,6 +20,15 @@ namespace Pritatro.Common.GuiWcfService
             // Adding the behavior before the host opens lets it replace every endpoint's instance
             // provider with container resolution.
             Description.Behaviors.Add(new AutofacServiceBehavior(container));
+
+            // With no endpoint in the .config, the service listens on net.tcp on this machine only,
+            // at the port of appSettings "<service type name>.Port".
+            if (Description.Endpoints.Count == 0)
+            {
+                Type contract = typeof(IGuiWcfContract).IsAssignableFrom(serviceType) ? typeof(IGuiWcfContract) : typeof(IExecutorGUIOperation);
+                string port = ConfigurationManager.AppSettings[serviceType.Name + ".Port"] ?? (contract == typeof(IGuiWcfContract) ? "8732" : "8733");
+                AddServiceEndpoint(contract, new NetTcpBinding(SecurityMode.None), "net.tcp://localhost:" + port + "/" + serviceType.Name);
+            }
         }
     }
 }

@@ -56,6 +56,10 @@ namespace Pritatro.Common.CruncherCore
                 // finished work can always report back even when the pool is full.
                 if (item.WorkStatus == WorkStatus.Uploading)
                 {
+                    // A result restored from the cache file carries the slot flags it had when it
+                    // was written; it holds no slot here.
+                    item.WorkingResource = false;
+                    item.ExecutingResource = false;
                     _activeWorkList.Add(item);
                     // Wakes the dispatcher so the new item is picked up without waiting for its
                     // next cycle.
@@ -233,7 +237,7 @@ namespace Pritatro.Common.CruncherCore
         {
             // The cache file is named after the job id with a .ccp extension, for example
             // "<uuid>.ccp".
-            var proxyFolderPath = Path.Combine(EnvironmentHelper.ProxyFolder,
+            var proxyFolderPath = Path.Combine(EnvironmentHelper.CruncherFolder,
                 "uploadRetryCruncherCacheFiles",
                 jobUuId + ".ccp");
 

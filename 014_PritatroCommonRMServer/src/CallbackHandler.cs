@@ -4,7 +4,6 @@ using System.Threading;
 using Pritatro.CommonCPS.ServerCallbackContract;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel.CallBacks;
-using Pritatro.CommonCPS.Server.ServiceModel.CallBack;
 using Pritatro.Common.CommonConfigFiles;
 using Pritatro.Common.CommonCore;
 using Pritatro.Common.CommonLog;

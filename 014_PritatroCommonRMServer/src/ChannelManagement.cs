@@ -8,7 +8,7 @@ using Pritatro.Common.CustomExp.ProxyExp;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.JobServerContract;
-using Pritatro.CommonCPS.Server.ServiceModel;
+using Pritatro.CommonCPS.Server.EntityModel.CallBacks;
 using Pritatro.DPCommon.CommonUtility;
 using Pritatro.DPCommon.JobServiceAccessor;
 using Pritatro.Security.SamlTokenComponent;

@@ -1,3 +1,4 @@
+using Pritatro.Common.CommonEntity;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.DPCommon.JobServiceAccessor;
 using System;
@@ -70,7 +71,7 @@ namespace Pritatro.Common.RMServer
             return pingResult;
         }
 
-        public List<Group> GetRadioGroupsFromServer(string ip, string port, string oneTimePassword, string authMethod)
+        public List<CommonCPS.Server.EntityModel.Group> GetRadioGroupsFromServer(string ip, string port, string oneTimePassword, string authMethod)
         {
             RMClient rmClient = null;
 

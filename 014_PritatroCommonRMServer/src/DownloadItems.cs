@@ -86,9 +86,9 @@ namespace Pritatro.Common.RMServer
                 try
                 {
                     result.Size = Downloader.Process(_channelManager, id, cacheCode, _appConfiguration.ServerInteractRetry, _logger);
-                    // Success is true only when Process returned DOWNLOAD_FAILED, meaning the file
-                    // was already cached or no channel was available.
-                    result.Success = result.Size == Downloader.DOWNLOAD_FAILED;
+                    // Success means the file is now in the cache: downloaded now or before. With no
+                    // channel available it is not.
+                    result.Success = System.IO.File.Exists(Downloader.GetCacheFilePath(id, cacheCode));
                 }
                 finally
                 {

@@ -1,32 +1,14 @@
 using System;
 using System.Collections.Generic;
-using Pritatro.Common.Configs;
-using Pritatro.Common.CustomerSupport;
-using Pritatro.Common.DispatchJob;
 using Pritatro.Common.CommonEntity;
 using Pritatro.Common.CommonLog;
-using Pritatro.Common.ConfigureModeJob;
-using Pritatro.Common.CpsObjects;
 using Pritatro.Common.CustomException;
-using Pritatro.Common.CustomLog;
 using Pritatro.Common.CommonConfigFiles;
-using Pritatro.Common.DataFilter;
-using Pritatro.Common.DockJobInterface;
-using Pritatro.Common.Localization;
-using Pritatro.Common.PackageDecoding;
-using Pritatro.Common.PackageBuilding;
 
-using Pritatro.Common.Scheduler;
 
-using Pritatro.Common.Ochestration;
-using Pritatro.CommonCPS.Server.EntityModel.DataModel;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.Encryption;
-using Pritatro.CommonCPS.Server.Database;
 using Pritatro.DPCommon.JobServiceAccessor;
-using Pritatro.DPCommon.CommonUtility.HelperUtility;
-using Pritatro.Common.DataSourceModal;
 using Pritatro.Common.UIController;
 namespace Pritatro.Common.RMServer
 {

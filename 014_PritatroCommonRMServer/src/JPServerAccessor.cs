@@ -9,7 +9,7 @@ using Pritatro.DPCommon.JobServiceAccessor;
 using System.ServiceModel;
 using System.IO;
 using Pritatro.Common.CruncherModel;
-using Pritatro.Common.Utilities;
+using Pritatro.Common.CommonUtility;
 using Pritatro.DPCommon.CommonUtility;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.CommonLib;
@@ -18,7 +18,6 @@ using Pritatro.Common.UIController;
 using Pritatro.Common.CommonLog;
 using Pritatro.Common.CommonEntity;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.EntityModel.DBNodeDataModels;
 using System.Globalization;
 using DBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 using DownlaodItemParam = Pritatro.DPCommon.JobServiceAccessor.DownlaodItemParam;
@@ -586,7 +585,7 @@ namespace Pritatro.Common.RMServer
                         // The cached configuration is requested with a cache code, then unzipped
                         // and deserialised, replacing the summary's copy.
                         var cacheData = GetRMFileFromCache(ref server, jobSummary.JobUuid.ToString(), jobSummary.Configuration.Uuid.ToString(), true);
-                        jobSummary.Configuration = cacheData.DeserializeAndUnzip<Configuration>();
+                        jobSummary.Configuration = cacheData.DeserializeAndUnzip<CommonCPS.Server.EntityModel.Configuration>();
                     }
                     JPJobData.ctFile = null;
                     JPJobData.Configuration = jobSummary.Configuration;
@@ -806,9 +805,9 @@ namespace Pritatro.Common.RMServer
 
         private void CruncherUploadLPInfo(CruncherData cruncherData, RMClient server)
         {
-            IRMServerImplementor serverImp = RMServerImplementorFactory.Create(server, forExport: false,
+            IRMServerImplementor serverImp = RMServerImplementorFactory.Create(server, isConfigurationModeJob: false,
             cruncherData.Template, cruncherData.Codeplug, null);
-            serverImp.ApplyLpInfoFromTemplateToCodeplug(cruncherData);
+            serverImp?.ApplyLpInfoFromTemplateToCodeplug(cruncherData);
         }
 
         private void CruncherUploadVAPackagesInConfiguration(CruncherData cruncher, RMClient server, Guid jobUuid)
@@ -884,7 +883,7 @@ namespace Pritatro.Common.RMServer
             {
                 return;
             }
-            var serverImp = RMServerImplementorFactory.Create(server, forExport: false,
+            var serverImp = RMServerImplementorFactory.Create(server, isConfigurationModeJob: false,
             cruncher.Template, cruncher.Codeplug, null);
             // The template's voice-announcement list must be initialised before any package is
             // looked up or applied through the same implementor.
@@ -950,7 +949,7 @@ namespace Pritatro.Common.RMServer
             {
                 return;
             }
-            var serverImp = RMServerImplementorFactory.Create(server, forExport: false,
+            var serverImp = RMServerImplementorFactory.Create(server, isConfigurationModeJob: false,
             cruncher.Template, cruncher.Codeplug, null);
             // The certificate list in the template must be initialised before the per-package
             // lookups and applies below.
@@ -1006,7 +1005,7 @@ namespace Pritatro.Common.RMServer
             {
                 return;
             }
-            var serverImp = RMServerImplementorFactory.Create(server, forExport: false,
+            var serverImp = RMServerImplementorFactory.Create(server, isConfigurationModeJob: false,
             cruncher.Template, cruncher.Codeplug, null);
             // The DVRS file list in the template must be initialised before the per-package
             // lookups and applies below.

@@ -1,23 +1,7 @@
-using Pritatro.Common.Configs;
-using Pritatro.Common.CustomerSupport;
-using Pritatro.Common.DispatchJob;
 using Pritatro.Common.CommonLog;
-using Pritatro.Common.ConfigureModeJob;
-using Pritatro.Common.CpsObjects;
 using Pritatro.Common.CustomException;
-using Pritatro.Common.CustomLog;
-using Pritatro.Common.DataFilter;
-using Pritatro.Common.DockJobInterface;
-using Pritatro.Common.Localization;
-using Pritatro.Common.PackageDecoding;
-using Pritatro.Common.PackageBuilding;
-using Pritatro.Common.Scheduler;
-using Pritatro.Common.Ochestration;
-using Pritatro.CommonCPS.Server.EntityModel.DataModel;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.CommonCPS.Server.Encryption;
-using Pritatro.CommonCPS.Server.Database;
 using Pritatro.DPCommon.JobServiceAccessor;
 
 namespace Pritatro.Common.RMServer

@@ -299,7 +299,7 @@ namespace Pritatro.Common.RMServer
                     {
                         _autoUpdateChangedGuiItemList = new List<GuiStatusInfo>();
                         Guid clientId = Guid.NewGuid();
-                        _autoUpdateInfo = new GuiStatusInfo(clientId, GuiState.Scheduled, TaskType.AUTOUPDATE, string.Empty, string.Empty, 0, DateTime.Now, DateTime.Now, DateTime.Now, 0, string.Empty, string.Empty, paccenter: string.Empty, progress: 0, isAutoTriggered: true);
+                        _autoUpdateInfo = new GuiStatusInfo(clientId, GuiState.Scheduled, GuiStatusInfo.TaskType.AUTOUPDATE, string.Empty, string.Empty, 0, DateTime.Now, DateTime.Now, DateTime.Now, 0, string.Empty, string.Empty, paccenter: string.Empty, progress: 0, isAutoTriggered: true);
                         _autoUpdateChangedGuiItemList.Add(_autoUpdateInfo);
                     }
 

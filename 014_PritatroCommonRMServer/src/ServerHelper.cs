@@ -6,14 +6,10 @@ using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.Common.CommonEntity;
 using CommonUtility;
-using Pritatro.Common.CommonConfigs;
 using Pritatro.Common.CommonLog;
 using Pritatro.DPCommon.JobServiceAccessor;
 using Pritatro.Executor.CommonUtility;
-using ServerCallbackContract;
-using GuiWcfContract;
 using System.ServiceModel;
-using CommonCore;
 
 
 namespace Pritatro.Common.RMServer

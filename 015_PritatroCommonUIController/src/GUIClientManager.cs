@@ -36,64 +36,67 @@ namespace Pritatro.Common.UIController
 
         public void UpdateMasterStatus(MasterStatusInfo statusInfo)
         {
-            int count = 0;
-            // Count is re-read on each pass because the dictionary can shrink while callbacks run;
-            // a failing or null callback stops the loop, so later clients miss this update.
-            while (count < this.regsterdClientDic.Count)
+            NotifyEach(callback => callback.GuiItemChangedCallbackMethod(new GuiItemChangedEventArgs(statusInfo)), "RM Device Monitor");
+        }
+
+        /// <summary>
+        /// Calls send for every registered client, on a copy of the table taken under its lock.
+        /// A failing client does not stop the others; it is removed.
+        /// </summary>
+        private void NotifyEach(Action<IGuiItemChangedCallbackContract> send, string clientName)
+        {
+            List<ClientInfo> clients;
+            lock (this.collectionLock)
             {
-                KeyValuePair<Guid, ClientInfo> client = this.regsterdClientDic.ElementAt(count);
-                Guid key = client.Key;
-                IGuiItemChangedCallbackContract value = client.Value.ClientCallback;
-                GuiItemChangedEventArgs e = new GuiItemChangedEventArgs(statusInfo);
+                clients = this.regsterdClientDic.Values.ToList();
+            }
+            foreach (ClientInfo client in clients)
+            {
                 try
                 {
-                    if (value != null)
+                    IGuiItemChangedCallbackContract value = client.ClientCallback;
+                    if (value == null)
                     {
-                        value.GuiItemChangedCallbackMethod(e);
-                        count++;
+                        continue;
                     }
-                    else
-                    {
-                        // A removed callback is turned into an exception so it takes the same
-                        // log-and-stop path as a failed call.
-                        throw new NullReferenceException();
-                    }
+                    send(value);
                 }
                 catch (Exception ex)
                 {
-                    _logger.Loging("Can not contact with RM Device Monitor because: " + ex.Message, LogLevel.ERROR);
-                    break;
+                    _logger.Loging("Can not contact with " + clientName + " because: " + ex.Message, LogLevel.ERROR);
+                    RemoveClient(client.ClientId);
                 }
             }
         }
 
         /// <summary>
         /// The full item list is sent before registering, so a client whose first callback throws
-        /// is never added. A repeat id replaces the old entry.
+        /// is never added. A repeat id replaces the old entry. Both happen under GUIManager's lock,
+        /// under which item changes are also sent, so the client misses no change and gets none
+        /// before the full list.
         /// </summary>
         public void AddClient(ClientInfo clientInfo)
         {
-            lock (this.collectionLock)
+            try
             {
-                try {
-                    Guid clientId = clientInfo.ClientId;
-                    IGuiItemChangedCallbackContract clientCallback = clientInfo.ClientCallback;
+                Guid clientId = clientInfo.ClientId;
+                IGuiItemChangedCallbackContract clientCallback = clientInfo.ClientCallback;
                 if (clientCallback != null)
                 {
-                    clientCallback.GuiItemChangedCallbackMethod(new GuiItemChangedEventArgs(_guiManager.Value.QueryGUIItems(), Globals.bRMServerConnected.GetValueOrDefault(), _appConfiguration));
-                    if (!this.regsterdClientDic.ContainsKey(clientId))
+                    _guiManager.Value.SendGUIItems(items =>
                     {
-                        this.regsterdClientDic.Add(clientId, clientInfo);
-                    }
-                    else
-                    {
-                        this.regsterdClientDic[clientId] = clientInfo;
-                    }
+                        clientCallback.GuiItemChangedCallbackMethod(new GuiItemChangedEventArgs(items, Globals.bRMServerConnected.GetValueOrDefault(), _appConfiguration));
+                        lock (this.collectionLock)
+                        {
+                            this.regsterdClientDic[clientId] = clientInfo;
+                        }
+                    });
                 }
-                } catch (Exception ex) {
-                    _logger.Loging(" Exception in AddClient: " + ex.Message, LogLevel.EXCEPTION);
-                    _logger.Loging("Stack Trace: " + ex.StackTrace + ex.Message, LogLevel.EXCEPTION);
-                }
+            }
+            catch (Exception ex)
+            {
+                _logger.Loging(" Exception in AddClient: " + ex.Message, LogLevel.EXCEPTION);
+                _logger.Loging("Stack Trace: " + ex.StackTrace + ex.Message, LogLevel.EXCEPTION);
             }
         }
 
@@ -142,7 +145,7 @@ namespace Pritatro.Common.UIController
                     // A registered client counts as valid only while its channel is Opened; a
                     // cleared callback makes this cast yield null.
                     var channel = (ICommunicationObject)this.regsterdClientDic[clientId].ClientCallback;
-                    if (channel.State == CommunicationState.Opened)
+                    if (channel != null && channel.State == CommunicationState.Opened)
                         return true;
                 }
             }
@@ -150,34 +153,11 @@ namespace Pritatro.Common.UIController
         }
 
         /// <summary>
-        /// Same stop-at-first-failure loop as UpdateMasterStatus, carrying only the connection
-        /// status.
+        /// Sends every client only the connection status.
         /// </summary>
         public void NotifyMonitorRMStatus(bool status)
         {
-            int count = 0;
-            while (count < this.regsterdClientDic.Count)
-            {
-                KeyValuePair<Guid, ClientInfo> client = this.regsterdClientDic.ElementAt(count);
-                IGuiItemChangedCallbackContract value = client.Value.ClientCallback;
-                try
-                {
-                    if (value != null)
-                    {
-                        value.GuiItemChangedCallbackMethod(new GuiItemChangedEventArgs(status));
-                        count++;
-                    }
-                    else
-                    {
-                        throw new NullReferenceException();
-                    }
-                }
-                catch (Exception ex)
-                {
-                    _logger.Loging("Can not contact with RM Device Monitor because: " + ex.Message, LogLevel.ERROR);
-                    break;
-                }
-            }
+            NotifyEach(callback => callback.GuiItemChangedCallbackMethod(new GuiItemChangedEventArgs(status)), "RM Device Monitor");
         }
 
         /// <summary>
@@ -186,30 +166,7 @@ namespace Pritatro.Common.UIController
         /// </summary>
         public void NotifyAllClients(List<GuiStatusInfo> changedGuiItemList)
         {
-            int count = 0;
-            while (count < this.regsterdClientDic.Count)
-            {
-                KeyValuePair<Guid, ClientInfo> client = this.regsterdClientDic.ElementAt(count);
-                IGuiItemChangedCallbackContract value = client.Value.ClientCallback;
-
-                try
-                {
-                    if (value != null)
-                    {
-                        value.GuiItemChangedCallbackMethod(new GuiItemChangedEventArgs(changedGuiItemList, Globals.bRMServerConnected.GetValueOrDefault(), _appConfiguration));
-                        count++;
-                    }
-                    else
-                    {
-                        throw new NullReferenceException();
-                    }
-                }
-                catch (Exception ex)
-                {
-                    _logger.Loging("Can not contact with RM Device Monitor because: " + ex.Message, LogLevel.ERROR);
-                    break;
-                }
-            }
+            NotifyEach(callback => callback.GuiItemChangedCallbackMethod(new GuiItemChangedEventArgs(changedGuiItemList, Globals.bRMServerConnected.GetValueOrDefault(), _appConfiguration)), "RM Device Monitor");
         }
 
         /// <summary>
@@ -217,30 +174,7 @@ namespace Pritatro.Common.UIController
         /// </summary>
         public void NotifyClientsForOfflineItemChanged()
         {
-            int count = 0;
-            while (count < this.regsterdClientDic.Count)
-            {
-                KeyValuePair<Guid, ClientInfo> client = this.regsterdClientDic.ElementAt(count);
-                Guid key = client.Key;
-                IGuiItemChangedCallbackContract value = client.Value.ClientCallback;
-                try
-                {
-                    if (value != null)
-                    {
-                        value.OfflineItemsChangedCallbackMethod();
-                        count++;
-                    }
-                    else
-                    {
-                        throw new NullReferenceException();
-                    }
-                }
-                catch (Exception ex)
-                {
-                    _logger.Loging("Can not contact with GUI Client because: " + ex.Message, LogLevel.ERROR);
-                    break;
-                }
-            }
+            NotifyEach(callback => callback.OfflineItemsChangedCallbackMethod(), "GUI Client");
         }
     }
 }

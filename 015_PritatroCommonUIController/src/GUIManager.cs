@@ -5,19 +5,19 @@ using Pritatro.Common.GuiWcfContract;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.CommonEntity;
 using Pritatro.Common.Proxy.Model;
-using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.Executor.CommonUtility;
 using Pritatro.Common.CommonLog;
 
 namespace Pritatro.Common.UIController
 {
+    using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
     /// <summary>
     /// Holds the live job items shown on monitors and removes each one once its state counts as
     /// finished.
     /// </summary>
     public class GUIManager
     {
-        private List<GuiStatusInfo> proxyList;
+        private List<GuiStatusInfo> proxyList = new List<GuiStatusInfo>();
         private readonly GUIClientManager _guiClientManager;
         private readonly ICommonLog _logger;
         private object obj_lock = new object();
@@ -29,12 +29,24 @@ namespace Pritatro.Common.UIController
          }
 
         /// <summary>
-        /// Returns the shared list itself, so callers see later changes made outside the lock.
+        /// Returns a copy of the list, so callers can walk or send it while the list changes.
         /// </summary>
         public List<GuiStatusInfo> QueryGUIItems() {
             lock (obj_lock)
             {
-                return this.proxyList;
+                return new List<GuiStatusInfo>(this.proxyList);
+            }
+        }
+
+        /// <summary>
+        /// Hands send a copy of the list while the list is locked. Changes are sent to monitors
+        /// under the same lock, so none is sent between the copy and send.
+        /// </summary>
+        public void SendGUIItems(Action<List<GuiStatusInfo>> send)
+        {
+            lock (obj_lock)
+            {
+                send(QueryGUIItems());
             }
         }
 
@@ -90,7 +102,7 @@ namespace Pritatro.Common.UIController
         /// Returns false only when the id matches zero or several items; success or a caught
         /// exception both return true.
         /// </summary>
-        public bool UpdateGUIItemsStatus(Guid keyID, GuiStatusInfo.GuiState updatedState, CommonDBConstants.ConnectionMethod connMethod, int errorCode)
+        public bool UpdateGUIItemsStatus(Guid keyID, GuiStatusInfo.GuiState updatedState, CommonDBConstants.ConnectionMethod connMethod, int errorCode = 0)
         {
             if (this.proxyList == null)
                 this.proxyList = new List<GuiStatusInfo>();
@@ -246,12 +258,13 @@ namespace Pritatro.Common.UIController
         }
 
         /// <summary>
-        /// Despite the name, failure-type and rescan or FMRO states return false and keep the item
-        /// listed; every other state returns true and drops it.
+        /// Running (Processing), failure-type and rescan or FMRO states return false and keep the
+        /// item listed; every other state returns true and drops it.
         /// </summary>
         private bool IsStateFinished(GuiStatusInfo.GuiState state)
         {
-            if (GuiStatusInfo.GetDisplayState(state) == GuiStatusInfo.GUIDisplayState.FAILURE || state == GuiStatusInfo.GuiState.RESCAN_FAILED || 
+            if (GuiStatusInfo.GetDisplayState(state) == GuiStatusInfo.GUIDisplayState.Running ||
+                GuiStatusInfo.GetDisplayState(state) == GuiStatusInfo.GUIDisplayState.FAILURE || state == GuiStatusInfo.GuiState.RESCAN_FAILED || 
                 state == GuiStatusInfo.GuiState.RESCAN_OFF_US || state == GuiStatusInfo.GuiState.OFF_US_BY_FMRO || state == GuiStatusInfo.GuiState.UPDATED_BY_FMRO ||
                 state == GuiStatusInfo.GuiState.DETECTION_FAILED)
                 return false;

@@ -1,6 +1,4 @@
 using Autofac;
-using Pritatro.Common.ExecutorService.Domain.ServiceMain;
-using Pritatro.Common.ExecutorService.WindowsService.Interfaces;
 
 namespace Pritatro.Common.ExecutorService
 {

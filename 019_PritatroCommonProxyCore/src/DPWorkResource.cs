@@ -180,6 +180,14 @@ namespace Pritatro.Common.ProxyCore
             {
                 connectionMethod = ConnectionMethod.Wired;
             }
+            // Items carry more ways to reach a radio than the table has limits for: the OTAP ones
+            // count against the wireless limit, the others (DOCK, WiFi, Bluetooth, offline, ...)
+            // against the wired one.
+            if (!_rwMaxCountDic.ContainsKey(connectionMethod))
+            {
+                connectionMethod = (connectionMethod & (ConnectionMethod.APCO25_OTAP | ConnectionMethod.IP_SITE_OTAP)) != 0
+                    ? ConnectionMethod.Wireless : ConnectionMethod.Wired;
+            }
 
             return connectionMethod;
         }

@@ -11,16 +11,13 @@ using System.Threading;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.Common.CommonCore;
 using Pritatro.Common.CustomException;
-using Pritatro.Common.GuiWcfContract.GuiStatusInfo;
+using static Pritatro.Common.GuiWcfContract.GuiStatusInfo;
 using Pritatro.Common.RMServer;
 using Pritatro.Common.ProxyCore.Service;
-using Pritatro.Common.ProxyCore.Model.Jobs;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.DPCommon.CommonUtility;
 using System.IO;
-using global::ProxyModel.Entities;
 using Pritatro.CommonCPS.Server.EntityModel;
-using Pritatro.CommonCPS.Server.EntityModel.Job;
 using Pritatro.Common.Proxy.Model;
 using System.Xml;
 using Autofac;
@@ -28,6 +25,8 @@ using System.Globalization;
 
 namespace Pritatro.Common.ProxyCore
 {
+    using Configuration = Pritatro.Common.RMServer.Configuration;
+
     public class OfflineJobFileHelper : IOfflineJobFileHelper
     {
         private static readonly AutoResetEvent DownloadOfflineJobEvent = new AutoResetEvent(false);
@@ -43,7 +42,8 @@ namespace Pritatro.Common.ProxyCore
 
         public List<OfflineJobInfoSummary> OfflineJobListCache
         {
-            get { return _offlineJobListCache; }
+            // Loaded from disk on first use, so lookups work before anyone listed the jobs.
+            get { return _offlineJobListCache ?? GetOfflineJobInfoList(); }
             set { _offlineJobListCache = value; }
         }
 
@@ -179,8 +179,9 @@ namespace Pritatro.Common.ProxyCore
                 //store proxy object
                 SerializationHelper.ObjectToEncryptedFile(jobWorkObject, jobFiles);
 
-                offlineJobInfo.DownloadStatus = OfflineJobDownloadStatus.Downloaded;
-                // Downloaded together with IsSucceeded false means the job is kept offline but not
+                // Finished (downloaded, not started) is the value the readers test after a reload.
+                offlineJobInfo.DownloadStatus = OfflineJobDownloadStatus.Finished;
+                // Finished together with IsSucceeded false means the job is kept offline but not
                 // yet uploaded.
                 offlineJobInfo.IsSucceeded = false; //wait for uploaded finished
 
@@ -439,10 +440,14 @@ namespace Pritatro.Common.ProxyCore
             }
 
             // The work item is read before ClearFilesOfJob deletes the decrypted folder it comes
-            // from. GetWorkItem returns null on any failure, and the code after this uses workItem
-            // without checking it.
+            // from. GetWorkItem returns null on any failure; then there is no GUI item to update.
             ProxyWorkObject workItem = GetWorkItem(info.JobUuid, info.PackageName);
             ClearFilesOfJob(info.JobUuid, info.PackageName);
+
+            if (workItem == null)
+            {
+                return;
+            }
 
             if (clientEventType != ClientEventType.Decline)
             {
@@ -547,11 +552,10 @@ namespace Pritatro.Common.ProxyCore
                     }
                     string encriptedFile = Path.Combine(fromFolder, info.JobUuid + ".pcp");
 
-                    // This return ends the whole loop, not just the current job, so later jobs are
-                    // not restored.
+                    // A job without a backup is skipped; later jobs are still restored.
                     if (!File.Exists(encriptedFile))
                     {
-                        return;
+                        continue;
                     }
 
                     if (!Directory.Exists(targetPath))
@@ -620,6 +624,16 @@ namespace Pritatro.Common.ProxyCore
             
             if (jobWorkObject != null)
             {
+                // The work object exists only once the job was locked on the server: hand it back.
+                try
+                {
+                    _serverAccessor.UnlockJob(new ExecutorJobBase { JobUuid = new Guid(jobWorkObject.JobUuid), TimeStamp = jobWorkObject.TimeStamp });
+                }
+                catch (Exception unlockEx)
+                {
+                    _logger.Loging(string.Format(CultureInfo.InvariantCulture, "[OfflineJob] Failed to unlock job '{0}'. ", jobWorkObject.JobUuid) + unlockEx.Message, LogLevel.ERROR);
+                }
+
                 _guiManager.UpdateGUIItemsStatus(Guid.Parse(jobWorkObject.WorkID.WorkID), GuiState.DownloadFailed,
                 jobWorkObject.ConnectionType, Convert.ToInt32(jobWorkObject.ErrorCode, CultureInfo.CurrentCulture));
             }

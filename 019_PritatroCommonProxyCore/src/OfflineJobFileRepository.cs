@@ -4,7 +4,6 @@ using Pritatro.Common.CommonLog;
 using Pritatro.Common.CustomException;
 using Pritatro.DPCommon.JobServiceAccessor;
 using Pritatro.Common.UIController;
-using Pritatro.Common.Interface;
 using Pritatro.Common.Proxy.Model;
 using Pritatro.Common.JPDP_Resources;
 using Pritatro.Common.ProxyCore.OfflineJobProgramming;
@@ -19,6 +18,7 @@ using Autofac;
 
 namespace Pritatro.Common.ProxyCore
 {
+    using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
     //*************Use Lock in this class, when any method in this class is called by UI Thread.
 
     public class OfflineJobFileRepository: IOfflineJobFileRepository
@@ -274,12 +274,6 @@ namespace Pritatro.Common.ProxyCore
                 try
                 {
                     
-                    // The server copy replaces the selected item, so the results carry the
-                    // server's summary rather than the caller's. If Guid.Parse or the server call
-                    // throws, job2Download is still the caller's item and the catch blocks mark
-                    // that item as failed.
-                    job2Download = OfflineJobUtility.ConvertToOfflineJobSummary(_serverAccessor.GetJobSummaryForDP(Guid.Parse(job.JobUuid)));
-
                     // Do not DownloadOfflineJob, while it's disconnected with RMServer.
                     if ((_appConfiguration.OfflineMode) || (!Common.CommonEntity.Globals.bRMServerConnected.GetValueOrDefault(false)))
                     {
@@ -287,8 +281,16 @@ namespace Pritatro.Common.ProxyCore
                         job2Download.DownloadStatus = OfflineJobDownloadStatus.FailedByOthers;
                         job2Download.IsSucceeded = false;
                         downloadFailedJobs.Add(job2Download);
+                        continue;
                     }
-                    else if (_dpWorkItemManager.IsOfflineJobContainedInAnyWorkList(job2Download))
+
+                    // The server copy replaces the selected item, so the results carry the
+                    // server's summary rather than the caller's. If Guid.Parse or the server call
+                    // throws, job2Download is still the caller's item and the catch blocks mark
+                    // that item as failed.
+                    job2Download = OfflineJobUtility.ConvertToOfflineJobSummary(_serverAccessor.GetJobSummaryForDP(Guid.Parse(job.JobUuid)));
+
+                    if (_dpWorkItemManager.IsOfflineJobContainedInAnyWorkList(job2Download))
                     {
                         job2Download.Comments = string.Format(CultureInfo.CurrentCulture, RMDeviceMontior.OffP_FailedToDownload_ExistsOldJob, job2Download.JobSmmry.SerialNumber);
                         job2Download.DownloadStatus = OfflineJobDownloadStatus.FailedByOthers;
@@ -375,8 +377,8 @@ namespace Pritatro.Common.ProxyCore
 
             List<OfflineJobInfoSummary> downloadedJobs = new List<OfflineJobInfoSummary>(downloadSucceedJobs.Concat(downloadFailedJobs));
 
-            // Save the cache
-            _offlineJobFileHelper.OfflineJobListCache = new List<OfflineJobInfoSummary>(localOfflineJobs.Concat(downloadedJobs));
+            // Save the cache: only the jobs now stored locally. Failed downloads are not kept.
+            _offlineJobFileHelper.OfflineJobListCache = new List<OfflineJobInfoSummary>(localOfflineJobs.Concat(downloadSucceedJobs));
             return downloadedJobs;
         }
 

@@ -16,7 +16,7 @@ using Pritatro.Common.CommonCore;
 using Pritatro.Common.CommonEntity;
 using Pritatro.Common.CommonLog;
 using Pritatro.Common.CustomException;
-using Pritatro.Common.GuiWcfContract.GuiStatusInfo;
+using Pritatro.Common.GuiWcfContract;
 using Pritatro.Common.JPDP_Resources;
 using Pritatro.Common.Proxy.Model;
 using Pritatro.Common.ProxyCore.Device;
@@ -86,14 +86,14 @@ namespace Pritatro.Common.ProxyCore
 
                         // A job canceled on the station is saved as Canceled and not succeeded
                         // whatever its work status; otherwise the stored info changes only once
-                        // the work is Completed.
+                        // the run has ended (the executor sets Success or Failed).
                         if (workItem.IsDpCanceledOfflineJob)
                         {
                             jobInfo.DownloadStatus = OfflineJobDownloadStatus.Canceled;
                             jobInfo.IsSucceeded = false;
                             SaveOfflineInfo(jobInfo);
                         }
-                        else if (workItem.WorkStatus == WorkStatus.Completed)
+                        else if (workItem.WorkStatus == WorkStatus.Success || workItem.WorkStatus == WorkStatus.Failed)
                         {
                             jobInfo.DownloadStatus = OfflineJobDownloadStatus.Completed;
                             jobInfo.IsSucceeded = workItem.IsSucceed;
@@ -141,10 +141,10 @@ namespace Pritatro.Common.ProxyCore
                 var jobs = _offlineJobFileRepository.GetOfflineJobInfoList();
                 foreach (var job in jobs)
                 {
-                    // True as soon as one job is in Downloaded state; per the summary above, while
-                    // this is true the Proxy accepts no other HTTP requests and skips the ROAD
-                    // process.
-                    if (job.DownloadStatus == OfflineJobDownloadStatus.Downloaded) return true;
+                    // True as soon as one job is downloaded and not yet run (Finished); per the
+                    // summary above, while this is true the Proxy accepts no other HTTP requests
+                    // and skips the ROAD process.
+                    if (job.DownloadStatus == OfflineJobDownloadStatus.Finished) return true;
                 }
                 return false;
             }
@@ -292,14 +292,9 @@ namespace Pritatro.Common.ProxyCore
 
                 try
                 {
-                    var pcpFile = string.Empty;
-                    // The cache path is set only for a standalone production server; for any other
-                    // host type pcpFile stays empty.
-                    if (_appConfiguration.ServerHostType == ServerHostType.StandaloneProductionServer)
-                    {
-                        pcpFile = Path.Combine(EnvironmentHelper.ProxyFolder, "uploadRetryProxyCacheFiles",
-                            workObject.JobUuid + ".pcp");
-                    }
+                    // The same upload cache folder as ProxyManager.GetUploadRetryCacheFolderPath,
+                    // whatever the host type is called.
+                    var pcpFile = Path.Combine(localProxyCacheFilesFolder, workObject.JobUuid + ".pcp");
                     if (File.Exists(pcpFile)) File.Delete(pcpFile);
 
                     SerializationHelper.ObjectToEncryptedFile(workObject, pcpFile);
@@ -752,8 +747,12 @@ namespace Pritatro.Common.ProxyCore
                         RemoveUnnecessaryJobs();
 
                         workObject = GetWorkItem(jobUuid,offlineJobPackageName);
-                        // The cast inside this call throws if the object is not a ProxyWorkObject;
-                        // GetWorkItem here always returns one.
+                        // GetWorkItem gives null when the files are gone, for example when the
+                        // prune above just removed this job.
+                        if (workObject == null)
+                        {
+                            return false;
+                        }
                         PrepareOfflineWorkObjectParams(workObject,deviceObj, deviceInfo);
                         return true;
                     }

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Reflection;
 using System.Globalization;
-using Pritatro.CommonCPS.Server.CommonDBConstants;
 
 namespace RFResourceRepository
 {

@@ -1,4 +1,3 @@
-using Pritatro.CommonCPS.Server.CommonDBConstants;
 namespace RFResourceRepository
 {
     /// <summary>

@@ -4,8 +4,6 @@ using System.ServiceModel;
 using Pritatro.Common.CommonEntity;
 using Pritatro.Common.RMServer;
 using Pritatro.Common.CustomException;
-using Pritatro.Common.CommonEntity.Exceptions;
-using Pritatro.Common.CommonEntity.RMServerExceptions;
 using Pritatro.Common.Cruncher.Model;
 using Pritatro.DPCommon.CommonCoreInterface;
 using Pritatro.Common.CommonConfigFiles;

@@ -3,7 +3,6 @@ using System.IO;
 
 using Pritatro.Common.CommonEntity;
 using Pritatro.Common.Cruncher.Model;
-using Pritatro.Common.Cruncher.Execution;
 using Pritatro.Common.CustomException;
 using System.ServiceModel;
 using Pritatro.Common.RMServer;
@@ -14,7 +13,6 @@ using Pritatro.Common.CustomExp;
 using Pritatro.Common.CustomExp.CruncherExp;
 
 using IAsyncResult = System.IAsyncResult;
-using SerializedException = Pritatro.Common.CommonEntity.SerializedException;
 
 
 namespace Pritatro.Common.CruncherCore.Processor

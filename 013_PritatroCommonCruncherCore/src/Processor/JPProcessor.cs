@@ -3,12 +3,9 @@ using System.ServiceModel;
 using System.IO;
 
 using Pritatro.Common.CommonEntity;
-using Pritatro.Common.CommonEntity.Exceptions;
-using Pritatro.Common.CommonEntity.RMServerExceptions;
 using Pritatro.Common.RMServer;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.Cruncher.Model;
-using Pritatro.Common.Cruncher.Execution;
 using Pritatro.DPCommon.CommonCoreInterface;
 using Pritatro.Common.CommonConfigFiles;
 using Pritatro.Common.CommonLog;

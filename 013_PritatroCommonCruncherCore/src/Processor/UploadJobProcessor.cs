@@ -5,8 +5,6 @@ using System.IO;
 using Pritatro.Common.CommonEntity;
 using Pritatro.Common.RMServer;
 using Pritatro.Common.CustomException;
-using Pritatro.Common.CommonEntity.Exceptions;
-using Pritatro.Common.CommonEntity.RMServerExceptions;
 using System.Threading;
 using Pritatro.Common.Cruncher.Model;
 using Pritatro.DPCommon.CommonCoreInterface;

@@ -185,6 +185,7 @@ namespace Pritatro.Common.CruncherCore.Service
                 {
                     FileName = exeApp,
                     Arguments = arguments,
+                    UseShellExecute = false,
                     WindowStyle = ProcessWindowStyle.Hidden,
                     CreateNoWindow = true
                 }

@@ -4,6 +4,7 @@ using System.Linq;
 using Pritatro.Common.CommonConfigFiles;
 using Pritatro.Common.CommonEntity;
 using Pritatro.Common.CommonLog;
+using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Cruncher.Model;
 using Pritatro.Common.CruncherModel;
 using Pritatro.Common.CustomException;
@@ -55,11 +56,14 @@ namespace Pritatro.Common.CruncherCore.Service
                 return JobQueryResult.HasNoJob;
             }
 
+            // Set first: the backup name below needs the job type, and a failure while writing the
+            // job file must still be reported against the job.
+            cruncherWorkObject.Init(jobDataInfor, ExecutorJobType.Cruncher);
+
             if (jobDataInfor.ErrorCode != CommonErrorCode.Success)
             {
                 cruncherWorkObject.IsSucceed = false;
                 cruncherWorkObject.ErrorCode = jobDataInfor.ErrorCode;
-                cruncherWorkObject.Init(jobDataInfor, ExecutorJobType.Cruncher);
                 return JobQueryResult.HasJob;
             }
 
@@ -69,9 +73,9 @@ namespace Pritatro.Common.CruncherCore.Service
                 : DPExecutorUtility.RemoveInvalidCharsForFileName(jobDataInfor.JobName);
             // The file name is the job name, the radio serial number and the work id with its
             // dashes removed. This keeps file names unique across jobs.
-            var filePath = EnvironmentHelper.CruncherFolder + "\\" + jobName + "_" +
+            var filePath = System.IO.Path.Combine(EnvironmentHelper.CruncherFolder, jobName + "_" +
                            jobDataInfor.JPData.Radio.SerialNumber +
-                           cruncherWorkObject.WorkID.WorkID.Replace(@"-", string.Empty) + ".cruncher";
+                           cruncherWorkObject.WorkID.WorkID.Replace(@"-", string.Empty) + ".cruncher");
             SerializationHelper.DataContract_SerializeToFile(jobDataInfor.JPData, filePath);
 
             // Backup copies are optional and any failure writing them is ignored, so they never
@@ -93,7 +97,6 @@ namespace Pritatro.Common.CruncherCore.Service
             cruncherWorkObject.FilePath = filePath;
             // The download handle is passed on so that Invoke waits on it before running the tool.
             cruncherWorkObject.PackagesDownloadAsyncResult = jobDataInfor.DownloadResult;
-            cruncherWorkObject.Init(jobDataInfor, ExecutorJobType.Cruncher);
 
             return JobQueryResult.HasJob;
         }

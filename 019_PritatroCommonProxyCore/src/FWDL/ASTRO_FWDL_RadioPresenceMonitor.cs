@@ -1,7 +1,6 @@
 using Pritatro.Common.CommonConfigFiles;
 using Pritatro.Common.CommonEntity;
 using Pritatro.Common.CommonLog;
-using Pritatro.Common.CommonUtil.Utility;
 using Pritatro.Common.Communication;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.CommonCore.Interface;

@@ -1,17 +1,14 @@
 using Force.DeepCloner;
 using Pritatro.Common.CommonConfigFiles;
 using Pritatro.Common.CommonCore.Interface;
-using Pritatro.Common.CommonCore.XPR.Mixin;
 using Pritatro.Common.CommonEntity;
 using Pritatro.Common.CommonLog;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.Proxy.Model;
-using Pritatro.Common.ProxyCore.Monitor;
 using Pritatro.Common.ProxyCore.Processor;
 using Pritatro.Common.UIController;
-using Pritatro.Common.Utility;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.DPCommon.CommonCoreInterface;
 using System;
@@ -192,6 +189,9 @@ namespace Pritatro.Common.ProxyCore.FWDL
                         WaitHandle.WaitAll(waithandles);
                         ThreadPool.QueueUserWorkItem(CodeplugJobListProcessorTask, waithandles[0]);
                         WaitHandle.WaitAll(waithandles);
+                        // Items wait minutes between attempts; a short pause keeps the loop from
+                        // spinning over items that are not due yet.
+                        Thread.Sleep(1000);
                     }
                     else if (XcmpJobListCount <= 0 && CodeplugJobListCount <= 0)
                     {
@@ -508,6 +508,7 @@ namespace Pritatro.Common.ProxyCore.FWDL
 
                                     // remove from GDS JobsList
                                     RemoveGdsJobQueueItem(item);
+                                    Globals.GdsJobRadioEvent.Set();
                                 }
                                 else
                                 {
@@ -582,6 +583,11 @@ namespace Pritatro.Common.ProxyCore.FWDL
                                 }
                             }
                         }
+                    }
+                    else
+                    {
+                        // Not due yet: leave it for a later pass (the snapshot is a copy).
+                        CodeplugJobProcessList.Remove(item);
                     }
 
                     if (XcmpJobList.Count > 0)

@@ -11,18 +11,18 @@ using System.Net.Http.Headers;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
 using System.Web.Script.Serialization;
-using Pritatro.DPCommon.CommonUtility.Zipper;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.CommonCPS.ResourceRepository;
 using Pritatro.Common.Communication;
 using Pritatro.Common.CustomException;
-using Pritatro.Common.Utilities;
 using System.Threading;
 using Pritatro.Common.CommonLog;
 using Pritatro.Common.CommonConfigFiles;
 
 namespace Pritatro.Common.ProxyCore.FWDL
 {
+    using CommonUtil = Pritatro.Common.Communication.CommonUtil;
+
     public class ASTRO_GDS_Controller : IASTRO_GDS_Controller
     {
         private string m_gdsUri;   //this is the IP + Port of the GDS
@@ -859,11 +859,10 @@ namespace Pritatro.Common.ProxyCore.FWDL
                     // GdsFileId must already hold the ID returned by the upload, because it is
                     // appended directly to the path.
                     string requestString = this.m_gdsUri + ASTRO_FWDL_GdsGetFirmwareFileInfoRequest.GetRequestUri() + fwdlJob.GdsFileId;
+                    // A GET carries no body (HttpWebRequest refuses one).
                     requestMessage[i] = new HttpRequestMessage(HttpMethod.Get, requestString);
-                    requestMessage[i].Content = new StringContent(js.Serialize(gdsGetFirmwareFileInfo));
 
                     requestMessage[i].Headers.Add("ContentType", "application/json");
-                    requestMessage[i].Content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
                 }
 
                 HttpResponseMessage startResp = await this.SendAsyncWithRetries(requestMessage);

@@ -17,6 +17,7 @@ using Pritatro.Common.CommonConfigFiles;
 
 namespace Pritatro.Common.ProxyCore.FWDL
 {
+    using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
     /// <summary>
     /// Polls firmware download jobs on its own thread. On each pass it looks at every radio in an
     /// active job and, once that radio's wait time has run out, reads its progress and records a

@@ -4,7 +4,6 @@ using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.Common.CommonLog;
 using Pritatro.Common.CustomException;
-using Pritatro.Common.Utilities;
 
 namespace Pritatro.Common.ProxyCore.FWDL
 {
@@ -95,7 +94,7 @@ namespace Pritatro.Common.ProxyCore.FWDL
 
         public GdsJob()
         {
-            CurrentGdsState = enumGdsState.READY;
+            CurrentGdsState = enumGdsState.Init;
             FirmwareFlavor = enumFirmwareFlavor.STANDARD;
             FirmwareVersion = DefaultVersion;
             LanguagePack = enumLanguagePack.NONE;
@@ -124,7 +123,26 @@ namespace Pritatro.Common.ProxyCore.FWDL
                 { new GdsStateMachine(enumGdsState.READY, enumGdsAction.TIMER_EXPIRED), enumGdsState.TIMEOUT },
                 { new GdsStateMachine(enumGdsState.IN_PROGRESS, enumGdsAction.TIMER_EXPIRED), enumGdsState.TIMEOUT },
                 { new GdsStateMachine(enumGdsState.COMPLETED, enumGdsAction.TIMER_EXPIRED), enumGdsState.TIMEOUT },
-                { new GdsStateMachine(enumGdsState.FAILED, enumGdsAction.TIMER_EXPIRED), enumGdsState.TIMEOUT }
+                { new GdsStateMachine(enumGdsState.FAILED, enumGdsAction.TIMER_EXPIRED), enumGdsState.TIMEOUT },
+
+                // The group job as GdsJobListManager and the GDG controller drive it: listed when
+                // created, running once its broadcast started, paused when stopped, failed from any
+                // state.
+                { new GdsStateMachine(enumGdsState.Init, enumGdsAction.CreatedJob), enumGdsState.Ready },
+                { new GdsStateMachine(enumGdsState.Ready, enumGdsAction.StartedJob), enumGdsState.Running },
+                { new GdsStateMachine(enumGdsState.Idle, enumGdsAction.StartedJob), enumGdsState.Running },
+                { new GdsStateMachine(enumGdsState.Failed, enumGdsAction.StartedJob), enumGdsState.Running },
+                { new GdsStateMachine(enumGdsState.Running, enumGdsAction.Stop), enumGdsState.Paused },
+                { new GdsStateMachine(enumGdsState.Init, enumGdsAction.Fail), enumGdsState.Failed },
+                { new GdsStateMachine(enumGdsState.Ready, enumGdsAction.Fail), enumGdsState.Failed },
+                { new GdsStateMachine(enumGdsState.Running, enumGdsAction.Fail), enumGdsState.Failed },
+                { new GdsStateMachine(enumGdsState.Paused, enumGdsAction.Fail), enumGdsState.Failed },
+                { new GdsStateMachine(enumGdsState.Idle, enumGdsAction.Fail), enumGdsState.Failed },
+                { new GdsStateMachine(enumGdsState.Init, enumGdsAction.FailedJob), enumGdsState.Failed },
+                { new GdsStateMachine(enumGdsState.Ready, enumGdsAction.FailedJob), enumGdsState.Failed },
+                { new GdsStateMachine(enumGdsState.Running, enumGdsAction.FailedJob), enumGdsState.Failed },
+                { new GdsStateMachine(enumGdsState.Paused, enumGdsAction.FailedJob), enumGdsState.Failed },
+                { new GdsStateMachine(enumGdsState.Idle, enumGdsAction.FailedJob), enumGdsState.Failed }
             };
         }
 

@@ -9,16 +9,12 @@ using System.Threading.Tasks;
 
 using Pritatro.Common.CommonConfigFiles;
 using Pritatro.Common.CommonCore;
-using Pritatro.Common.CommonCore.Job;
-using Pritatro.Common.CommonCore.SCMonitor;
 using Pritatro.Common.CommonEntity;
 using Pritatro.Common.CommonLog;
 using Pritatro.Common.Communication;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;
-using Pritatro.Common.Communication.XCMPConfiguration;
 using Pritatro.Common.CustomException;
-using Pritatro.Common.CustomUtils;
 using Pritatro.Executor.CommonUtility;
 using Pritatro.Common.ProxyCore.Service;
 using Pritatro.Common.Proxy.CCCAdapter;
@@ -80,7 +76,7 @@ namespace Pritatro.Common.ProxyCore.FWDL
             _dpJobService = jobService;
             _logger = logger;
 
-            string FQDN = FullyQualifiedDomainName.GetFQDN();
+            string FQDN = DPDeviceService.GetFQDN();
             Talkgroups = new Dictionary<int, TalkgroupValues>();
 
             //connect to GDG and PM
@@ -1402,7 +1398,7 @@ namespace Pritatro.Common.ProxyCore.FWDL
                 }
                 else if (devInfo.GdgJobRadioStatusInfo.RadioJobState == GdgJobRadioState.FWDLCompleted)
                 {
-                    GdsJobsQueueItem workWithGdsJob = new GdsJobsQueueItem(devInfo.SerialNumber, job.FirmwareFlavor, job.FirmwareVersion, job.LanguagePack, job.LanguagePackVersion, enumGdsQueuedJobType.FWDL_CODEPLUG);
+                    GdsJobsQueueItem workWithGdsJob = new GdsJobsQueueItem(devInfo.SerialNumber, job.FirmwareFlavor, job.FirmwareVersion, job.LanguagePack, job.LanguagePackVersion, enumGdsQueuedJobType.FWDL_CODEPLUG, devInfo, null, null);
                     // Enqueuing only happens while both queue threads are running. Otherwise the
                     // codeplug work is not queued.
                     if (GdsJobsQueue.bGdsListenerThreadAlive && GdsJobsQueue.bGdsMonitorThreadAlive)

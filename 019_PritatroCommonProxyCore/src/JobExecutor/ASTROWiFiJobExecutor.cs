@@ -1,15 +1,9 @@
 using Pritatro.Common.CommonConfigFiles;
-using Pritatro.Common.CommonEntity.Jobservice;
 using Pritatro.Common.CommonLog;
-using Pritatro.Common.ControlEngine.Task;
-using Pritatro.Common.DataTableEntity;
 using Pritatro.Common.ProxyCore.Processor;
-using Pritatro.Common.RMClient;
 using Pritatro.Common.UIController;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using TaskDefinition;
 using ConnectionMethod = Pritatro.CommonCPS.Server.CommonDBConstants.ConnectionMethod;
-using ProtocolType = Pritatro.CommonCPS.Server.CommonDBConstants.ProtocolType;
 using WorkStatus = Pritatro.Common.CommonEntity.WorkStatus;
 
 namespace Pritatro.Common.ProxyCore.JobExecutor

@@ -11,6 +11,7 @@ using Pritatro.CommonCPS.Server;
 
 namespace Pritatro.Common.ProxyCore.Processor
 {
+  using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
   /// <summary>
   /// Base for ASTRO executors; adds the serial and model checks that every job must pass before any
   /// task runs against the radio.

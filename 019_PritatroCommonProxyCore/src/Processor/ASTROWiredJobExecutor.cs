@@ -14,6 +14,7 @@ using Pritatro.Common.UIController;
 
 namespace Pritatro.Common.ProxyCore.Processor
 {
+  using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
   /// <summary>
   /// Cable executor; only this one registers a password reset handler besides read, write and
   /// upgrade.

@@ -18,6 +18,7 @@ using Autofac;
 
 namespace Pritatro.Common.ProxyCore.Processor
 {
+  using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
   /// <summary>
   /// Over-the-air executor; tries once, supports no password reset, and hands firmware downloads
   /// over the IP_IP_BBF link to the background download queue instead of running them in the

@@ -24,7 +24,7 @@ namespace Pritatro.Common.ProxyCore.Processor
 
         public override IJobExecutor Create(IWorkObject workObj, Pritatro.Common.CommonCore.Interface.IDeviceService deviceService)
         {
-            return new JobExecutor.ASTROWiFiJobExecutor(JobService, deviceService, workObj, OfflineJobsManager, GuiManager, _logger);
+            return new ProxyCore.JobExecutor.ASTROWiFiJobExecutor(JobService, deviceService, workObj, OfflineJobsManager, GuiManager, _logger);
         }
     }
 }

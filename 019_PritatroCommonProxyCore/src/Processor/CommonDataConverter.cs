@@ -3,6 +3,7 @@ using Pritatro.CommonCPS.Server;
 
 namespace Pritatro.Common.ProxyCore.Processor
 {
+  using CommonDBConstants = Pritatro.CommonCPS.Server.CommonDBConstants;
   public static class CommonDataConverter
   {
     /// <summary>
@@ -34,7 +35,7 @@ namespace Pritatro.Common.ProxyCore.Processor
     };
 
     public static ConnectionType ToCCCConnectionType(
-      CommonDBConstants.ConnectionMethod programmingType)
+      this CommonDBConstants.ConnectionMethod programmingType)
     {
       // Length counts all cells, so halving it gives the number of rows, 5.
       for (int index = 0; index < CommonDataConverter.ConnProgTypeMapTable.Length / 2; ++index)
@@ -46,7 +47,7 @@ namespace Pritatro.Common.ProxyCore.Processor
     }
 
     public static CommonDBConstants.ConnectionMethod ToProgrammingType(
-      ConnectionType connectionType)
+      this ConnectionType connectionType)
     {
       for (int index = 0; index < CommonDataConverter.ConnProgTypeMapTable.Length / 2; ++index)
       {

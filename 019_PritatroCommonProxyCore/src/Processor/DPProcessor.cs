@@ -11,13 +11,11 @@ using Pritatro.Common.CommonEntity;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.Common.CommonCore.Interface;
 using Pritatro.Common.CommonLib;
-using Pritatro.Common.DAL;
 using Pritatro.Common.CommonConfigFiles;
 using Pritatro.Common.GuiWcfContract;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.ProxyCore.Service;
 using Pritatro.Common.Proxy.Model;
-using Pritatro.Common.SubEntity;
 using Pritatro.Common.RMServer;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.DPCommon.CommonCoreInterface;
@@ -39,6 +37,9 @@ namespace Pritatro.Common.ProxyCore.Processor
         private readonly DPWorkItemFactory _dpWorkItemFactory;
 
         protected readonly ICommonLog ay;
+        /// <summary>The same logger under the names the derived processors use.</summary>
+        protected ICommonLog Logger => ay;
+        protected ICommonLog _logger => ay;
 
         public DPProcessor(PackagesDepository packagesDepository, OfflineJobsManager offlineJobsManager, GUIManager guiManager,
             DPWorkItemFactory dpWorkItemFactory, IServiceFactory serviceFactory, ICommonLog logger) : base(serviceFactory)

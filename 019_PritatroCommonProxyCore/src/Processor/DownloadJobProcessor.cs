@@ -1,43 +1,24 @@
 using Pritatro.Common.Communication;
-using Pritatro.Common.Worker.Model;
 using Pritatro.Common.CommonLog;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.Common.CommonEntity;
-using Pritatro.Common.CustomException.Jobs;
+using Pritatro.Common.CustomException;
 using Pritatro.Common.CustomExp;
-using Pritatro.Common.CustomExp.CpsJobExp;
 using Pritatro.Common.CustomExp.ProxyExp;
-using Pritatro.Common.CustomExp.ToolsExp;
-using Pritatro.Common.DataAccessor;
 using Pritatro.Common;
-using Pritatro.Common.GAIA;
 using Pritatro.Common.GuiWcfContract;
-using Pritatro.Common.Observer;
-using Pritatro.Common.Process;
-using Pritatro.Common.Process.Job;
 using Pritatro.Common.Proxy.Model;
-using Pritatro.Common.Protocol;
 using Pritatro.Common.RMServer;
-using Pritatro.Common.Service;
-using Pritatro.Common.Service.Proxy.CommunicationManager;
-using Pritatro.Common.Service.Server;
 using Pritatro.Common.UIController;
-using Pritatro.Common.WorkItem;
-using Pritatro.Common.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Pritatro.Common.Proxy.WCF;
 using Pritatro.Common.CommonConfigFiles;
-using Pritatro.Common.Proxy.Multithread;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.Common.CommonServiceObject;
-using Pritatro.Common.ObjectModelConvertor;
-using Pritatro.Common.Utilities.Extension;
 using Pritatro.DPCommon.CommonUtility;
-using Pritatro.Common.Service.Offline;
 using Pritatro.DPCommon.CommonCoreInterface;
-using Pritatro.Common.Proxy.Model.PAC;
+
+using Pritatro.Common.ProxyCore.Service;
 
 namespace Pritatro.Common.ProxyCore.Processor
 {
@@ -142,7 +123,8 @@ namespace Pritatro.Common.ProxyCore.Processor
                 if (CurrentProxyWorkItem.ConnectionType == ConnectionMethod.Both_USB_BT ||
                     CurrentProxyWorkItem.ConnectionType == ConnectionMethod.USB ||
                     CurrentProxyWorkItem.ConnectionType == ConnectionMethod.BT ||
-                    CurrentProxyWorkItem.ConnectionType == ConnectionMethod.WirelessPointToPoint)
+                    CurrentProxyWorkItem.ConnectionType == ConnectionMethod.WirelessPointToPoint ||
+                    IsDownloadToOffline)
                 {
                     // Find returns the first task of each type, so only whether a type exists
                     // matters here, not how many tasks of it there are.

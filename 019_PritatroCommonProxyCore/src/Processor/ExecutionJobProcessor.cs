@@ -11,7 +11,6 @@ using Pritatro.Common.CommonLog;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.CustomExp;
 using Pritatro.Common.CustomExp.ProxyExp;
-using Pritatro.Common.DataResources;
 using Pritatro.Common.GuiWcfContract;
 using Pritatro.Common.ProxyCore.Service;
 using Pritatro.Common.RMServer;

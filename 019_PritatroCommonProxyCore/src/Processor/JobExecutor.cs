@@ -12,7 +12,6 @@ using Pritatro.Common.CommonLog;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.GuiWcfContract;
 using Pritatro.Common.Proxy.Model;
-using Pritatro.Common.Proxy.Model.JobSummaryServiceEntity;
 using Pritatro.Common.ProxyCore.Service;
 using Pritatro.Common.UIController;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
@@ -471,7 +470,7 @@ namespace Pritatro.Common.ProxyCore.Processor
             GuiManager.UpdateGUIItemsStatus(Guid.Parse(workObj.WorkID.WorkID),
                 GuiStatusInfo.GuiState.Running, workObj.ConnectionType);
 
-            _deviceAccessor.ReadRadio(task, opService.RadioOperation);
+            _deviceAccessor.ReadRadio(task, opService.RadioOperation, false);
 
             workObj.JobSummary.FirmwareVer = workObj.DevInfo.SoftwareVersion;
         }

@@ -6,7 +6,6 @@ using Pritatro.Common.CommonLog;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.GuiWcfContract;
 using Pritatro.Common.Proxy.Model;
-using Pritatro.Common.Utilities;
 using Pritatro.Common.UIController;
 
 namespace Pritatro.Common.ProxyCore.Processor

@@ -8,7 +8,6 @@ using Pritatro.Common.CustomExp;
 using Pritatro.Common.CustomExp.ProxyExp;
 using Pritatro.Common.CommonCore;
 using Pritatro.Common.CommonEntity;
-using Pritatro.Common.DataResources;
 using Pritatro.Common.GuiWcfContract;
 using Pritatro.Common.Proxy.Model;
 using Pritatro.Common.ProxyCore.Service;
@@ -17,13 +16,10 @@ using Pritatro.Common.RMServer;
 using Pritatro.Common.UIController;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Pritatro.Executor.CommonUtility;
-using DPDeviceUtility = Pritatro.Executor.CommonUtility.DeviceUtility;
-using Constants = Pritatro.Common.CommonEntity.Constants;
 using Pritatro.DPCommon.CommonCoreInterface;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.DPCommon.CommonUtility;
-using Pritatro.Common.Utilities;
 
 namespace Pritatro.Common.ProxyCore.Processor
 {

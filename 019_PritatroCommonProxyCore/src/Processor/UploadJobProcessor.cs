@@ -4,9 +4,8 @@ using System.IO;
 using System.ServiceModel;
 using System.Threading;
 using System.Threading.Tasks;
-using Pritatro.Common.CommonConfigs;
 using Pritatro.Common.CommonCore;
-using Pritatro.Common.CommonDBConstants;
+using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.Common.CommonEntity;
 using Pritatro.Common.CommonLog;
 using Pritatro.Common.CustomException;
@@ -14,10 +13,10 @@ using Pritatro.Common.GuiWcfContract;
 using Pritatro.Common.Proxy.Model;
 using Pritatro.Common.RMServer;
 using Pritatro.Common.UIController;
-using Pritatro.Common.Utilities;
 using Pritatro.DPCommon.CommonUtility;
 using Pritatro.Common.ProxyCore.Service;
 using Pritatro.Executor.CommonUtility;
+using Pritatro.Common.Communication.CommonUtil;
 
 namespace Pritatro.Common.ProxyCore.Processor
 {

@@ -1,6 +1,5 @@
 using Pritatro.Common.CommonConfigFiles;
 using Pritatro.Common.Communication.CommonUtil;
-using Pritatro.Common.Communication.Model;
 using Pritatro.Common.Communication.Pba;
 using Pritatro.Common.CommonEntity;
 using Pritatro.Common.CommonLib;
@@ -8,7 +7,6 @@ using Pritatro.Common.CommonLog;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.CustomExp;
 using Pritatro.Common.CustomExp.ProxyExp;
-using Pritatro.Common.Operation;
 using Pritatro.Common.Proxy.Model;
 using Pritatro.Common.ProxyCore.FWDL;
 using Pritatro.Common.RMServer;

@@ -246,7 +246,7 @@ namespace Pritatro.Common.ProxyCore.Service
 								ServerJobGuid = r.JobUuid.ToString(),
 								ServerJobTimeStamp = r.TimeStamp,
 								IsFwdlRestartJob = true,
-								FwdLanguagePack = (bool)r.FwdLanguagePack,
+								FwdLanguagePack = r.FwdLanguagePack.GetValueOrDefault() != 0,
 								FwdLanguagePackVersion = r.FwdLanguagePackVersion
 							};
 							var wi = new ProxyWorkObject(_deviceFactory.CreateRadioFromJobSummary(ConnectionMethod.Wireless, r)

@@ -1,6 +1,5 @@
 using System;
 using Pritatro.Common.Communication.CommonUtil;
-using Pritatro.CommonCPS.Server.CommonUtil;
 
 namespace Pritatro.Common.Proxy.CCCAdapter
 {

@@ -61,6 +61,8 @@ namespace Pritatro.Common.Proxy.CCCAdapter
                 { (int)ConnectionMethod.LAN_TCP_IPV4, (int)ConnectionType.TCP_IPV4 },
                 { (int)ConnectionMethod.LAN_UDP_IPV4, (int)ConnectionType.UDP_IPV4 },
                 { (int)ConnectionMethod.ASTRO_ARS, (int)ConnectionType.ARS },
+                { (int)ConnectionMethod.WIFI, (int)ConnectionType.WIFI },
+                { (int)ConnectionMethod.LFBluetooth, (int)ConnectionType.CWBluetooth },
              };
 
         private IDeviceDiscovery _devAdapter;
@@ -192,6 +194,11 @@ namespace Pritatro.Common.Proxy.CCCAdapter
             {
                 var task = Task.Run(() =>
                 {
+                    // The attach after the mode change is awaited here and kept from the other handlers.
+                    CCCDeviceEventArgs attEvtArgs = new CCCDeviceEventArgs(CCCDeviceEventType.CCCDeviceAttached, deviceInfo);
+                    HoldSpecifiedDeviceEvent(attEvtArgs);
+                    try
+                    {
                     var getBPOpService = _deviceServiceManager.GetBootParameterMntOperaionService(null);
                     //Initialize Debug info.
                     BootDebugInfo bootDebugInfo = new BootDebugInfo();
@@ -213,13 +220,16 @@ namespace Pritatro.Common.Proxy.CCCAdapter
                     if (device == null)
                         throw new CommonException(CommonErrorCode.Cce_ParameterError);
 
-                    CCCDeviceEventArgs attEvtArgs = new CCCDeviceEventArgs(CCCDeviceEventType.CCCDeviceAttached, deviceInfo);
-
-                    ReleaseSpecifiedDeviceEvent(attEvtArgs);
-
                     int eventTimeOut = 5 * 60 * 1000;
                     bool retVal = WaitForSpecifiedDeviceEvent(attEvtArgs, eventTimeOut);
+                    if (!retVal)
+                        throw new CommonException(CommonErrorCode.CCC_TimeOutForAttach);
+                    }
+                    finally
+                    {
+                    ReleaseSpecifiedDeviceEvent(attEvtArgs);
                     Console.WriteLine("Release specified Device event");
+                    }
                 }, cancellationToken.Token);
 
                 bool attachCompleted = task.Wait(TimeSpan.FromMilliseconds(SwitchBpToApModeTimeout));
@@ -258,6 +268,8 @@ namespace Pritatro.Common.Proxy.CCCAdapter
                 case ConnectionType.USB:
                 case ConnectionType.ARS:
                 case ConnectionType.USB_MDF3_LOW_TIER:
+                case ConnectionType.WIFI:
+                case ConnectionType.CWBluetooth:
                     return DPExecutorUtility.GetDeviceUniqueID(info);
                 case ConnectionType.TCP_IPV4:
                 case ConnectionType.UDP_IPV4:

@@ -1,8 +1,6 @@
 using Pritatro.Common.Communication;
-using Pritatro.Common.Communication.CommunicationManager;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.DeviceDiscovery;
-using Pritatro.DPDataStoreDecHandler;
 
 namespace Pritatro.Common.Proxy.CCCAdapter
 {
@@ -26,7 +24,12 @@ namespace Pritatro.Common.Proxy.CCCAdapter
         /// <summary>
         /// RRP Master lost
         /// </summary>
-        RRP_MASTER_LOST    //RSS+L is running on client, but it has lost connection to RSM. Need to notify UI because most UI control on this machine will fail.
+        RRP_MASTER_LOST,    //RSS+L is running on client, but it has lost connection to RSM. Need to notify UI because most UI control on this machine will fail.
+        CCCDeviceDischarge,
+        CCCDeviceAttached = DEV_ATTACH,
+        Attached = DEV_ATTACH,
+        CCCDeviceDetached = DEV_DETACH,
+        Detached = DEV_DETACH
     }
         
     /// <summary>

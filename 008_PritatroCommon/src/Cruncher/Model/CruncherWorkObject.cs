@@ -3,7 +3,11 @@ using Pritatro.Common.CruncherModel;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.EntityModel;
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.Serialization;
 using Pritatro.Common.CommonUtility;
+using Pritatro.Common.Communication.CommonUtil;
 using Newtonsoft.Json;
 using Pritatro.Common.CustomException;
 
@@ -244,5 +248,39 @@ namespace Pritatro.Common.Cruncher.Model
             } 
         } [NonSerialized]
         private IAsyncResult _packagesDownloadAsyncResult;
+
+        /// <summary>
+        /// Json.NET writes a dictionary keyed by Package but cannot read it back, so while the item
+        /// is written (upload cache file) the job data's package contents travel here as pairs.
+        /// </summary>
+        [JsonProperty("PackagesContent")]
+        private List<KeyValuePair<Package, byte[]>>[] _packagesContent;
+
+        [OnSerializing]
+        private void PackagesContentToPairs(StreamingContext context)
+        {
+            var data = _jpJobData?.JPData;
+            if (data != null)
+            {
+                _packagesContent = new[] { data.VAPackagesContent?.ToList(), data.TTSVAPackagesContent?.ToList(),
+                    data.CACertificatesPackagesContent?.ToList(), data.DVRSFilesContent?.ToList() };
+                data.VAPackagesContent = data.TTSVAPackagesContent = data.CACertificatesPackagesContent = data.DVRSFilesContent = null;
+            }
+        }
+
+        [OnSerialized]
+        [OnDeserialized]
+        private void PackagesContentFromPairs(StreamingContext context)
+        {
+            var data = _jpJobData?.JPData;
+            if (data != null && _packagesContent != null && _packagesContent.Length == 4)
+            {
+                data.VAPackagesContent = _packagesContent[0]?.ToDictionary(x => x.Key, x => x.Value);
+                data.TTSVAPackagesContent = _packagesContent[1]?.ToDictionary(x => x.Key, x => x.Value);
+                data.CACertificatesPackagesContent = _packagesContent[2]?.ToDictionary(x => x.Key, x => x.Value);
+                data.DVRSFilesContent = _packagesContent[3]?.ToDictionary(x => x.Key, x => x.Value);
+            }
+            _packagesContent = null;
+        }
     }
 }

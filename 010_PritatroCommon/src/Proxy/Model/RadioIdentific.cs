@@ -101,7 +101,7 @@ namespace Pritatro.Common.Proxy.Model
             if (radioObj1 == null)
                 return false;
 
-            if (this == radioObj2)
+            if (radioObj2 == null)
                 return false;
 
 

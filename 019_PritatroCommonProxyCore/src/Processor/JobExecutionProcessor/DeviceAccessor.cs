@@ -5,17 +5,11 @@ using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.GuiWcfContract;
 using Pritatro.Common.Proxy;
 using Pritatro.Common.Proxy.Model;
-using Pritatro.Common.Utilities;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
-using Pritatro.Common.Encrypt;
 using Pritatro.Common.RMServer;
 using Pritatro.Executor.CommonUtility;
-using Pritatro.Executor.EntityLibrary;
-using Pritatro.Common.CommonConfigs;
-using Pritatro.Executor.CpsCalibration;
 using Pritatro.Common.CustomException;
 using Pritatro.Common.Communication.Pba;
-using Pritatro.Common.Devices.InfoEntity.DeviceInfo.TWOWAY;
 using Pritatro.Common.UIController;
 using System.Globalization;
 

@@ -98,7 +98,7 @@ namespace Pritatro.Executor.CommonUtility
         {
             // A process is matched by its full command line, upper-cased, against the command line
             // registered for the service.
-            string cmdLine = new ExecutorServiceController(serviceName)?.CommandLine.ToUpperInvariant();
+            string cmdLine = new ExecutorServiceController(serviceName).CommandLine?.ToUpperInvariant();
             if (cmdLine == null)
                 return false;
 

@@ -37,7 +37,7 @@ namespace Pritatro.Common.ExecutorService
             {
                 // Any startup failure is logged as critical and ends with exit code -1, so the
                 // service's restart handling can act on it.
-                CommonLog.Instance.Loging(ex.ToString(), LogLevel.Critical);
+                CommonLog.CommonLog.Instance.Loging(ex.ToString(), LogLevel.Critical);
                 Environment.Exit(-1);
             }
         }
@@ -93,7 +93,7 @@ namespace Pritatro.Common.ExecutorService
             var configManager = new ConfigManager(configFileManager, appConfiguration);
             configManager.InitializeApplicationSettings(args);
 
-            var logger = CommonLog.Instance;
+            var logger = CommonLog.CommonLog.Instance;
             var containerBuilder = new ContainerBuilder();
 
             // The objects built above are shared as singletons, so every component sees the
@@ -145,7 +145,7 @@ namespace Pritatro.Common.ExecutorService
         /// <param name="e">The event arg</param>
         private static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
-            var logger = CommonLog.Instance;
+            var logger = CommonLog.CommonLog.Instance;
             logger.Loging("Proxy got an unknown application error. Must be shutdown. Please restart the service.", LogLevel.Normal);
             logger.Loging("RM Device Programmer got an unhandled exception. Must be shutdown, and will try to restart 1 minute later.\\n\\n" + e.ExceptionObject, LogLevel.Critical);
             logger.Loging(e.ExceptionObject.ToString(), LogLevel.Normal);

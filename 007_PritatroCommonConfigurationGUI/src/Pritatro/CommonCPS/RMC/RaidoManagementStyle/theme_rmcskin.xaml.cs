@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using Pritatro.CommonCPS.Messaging.RadioLib;
 
 namespace Pritatro.CommonCPS.RMC.RaidoManagementStyle
 {

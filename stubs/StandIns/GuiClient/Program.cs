@@ -1,0 +1,279 @@
+// Stand-in for the GUI programs (status monitor, configuration window) that follow and steer the
+// device programmer (GuiWcf, IGuiWcfContract) and the job processor (JPGUIOperation,
+// IExecutorGUIOperation) over the GUI WCF service: it opens a session, prints every callback and
+// calls the operations on command.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.ServiceModel;
+using System.Threading;
+using Pritatro.Common.CommonEntity;
+using Pritatro.Common.Communication.CommonUtil;
+using Pritatro.Common.GuiWcfContract;
+using Pritatro.DPCommon.JobServiceAccessor;
+
+namespace Pritatro.StandIns.GuiClient
+{
+    /// <summary>
+    /// Prints what the service pushes: the full job list on OpenSession, then changed items, the
+    /// server-connected flag and offline-list changes.
+    /// </summary>
+    [CallbackBehavior(UseSynchronizationContext = false)]
+    public class Callback : IGuiItemChangedCallbackContract
+    {
+        public void GuiItemChangedCallbackMethod(GuiItemChangedEventArgs e)
+        {
+            switch (e.CallbackType)
+            {
+                case MonitorCallbackType.WORKITEM:
+                    List<GuiStatusInfo> items = e.GuiInfoList ?? new List<GuiStatusInfo>();
+                    Program.Print($"callback WORKITEM items={items.Count} serverConnected={e.RMServerConnected}");
+                    foreach (GuiStatusInfo item in items)
+                    {
+                        Program.Print("  " + Program.Describe(item));
+                    }
+                    break;
+                case MonitorCallbackType.RMSERVERSTATUS:
+                    Program.Print($"callback RMSERVERSTATUS serverConnected={e.RMServerConnected}");
+                    break;
+                default:
+                    Program.Print($"callback {e.CallbackType} master={e.MasterStatusInfo?.MasterStatus}");
+                    break;
+            }
+        }
+
+        public void OfflineItemsChangedCallbackMethod()
+        {
+            Program.Print("callback OfflineItemsChanged");
+        }
+    }
+
+    public static class Program
+    {
+        const string Help =
+@"usage: GuiClient.exe [dp|jp] [port]   (dp: device programmer, net.tcp://localhost:8732/GuiWcf;
+                                        jp: job processor, net.tcp://localhost:8733/JPGUIOperation)
+commands (one a line on stdin; end of input quits):
+  ping                      Ping(own session id)
+  pingserver IP PORT [OTP] [AUTHMETHOD] [CPSPATH]   PingRMServer
+  pac                       QueryPACType                     (dp only from here on)
+  exec WORKID               ExectueJob
+  cancel WORKID             CancelJob
+  confirm true|false        ConfirmationSettingChanged
+  server                    GetRMServerStatus
+  connected                 AskDpIfConnectedToServer
+  wired                     AskDpIfWorkingOnWiredMode
+  running                   AtLeastOneJobIsRunning
+  jobrunning UUID           JobIsRunning
+  scan [CONNECTIONTYPE]     ScanConnectedDevices (default ALL)
+  local | remote            ListJobsForOfflineProgramming_FromLocal / _FromRMServer
+  pending                   hasPendingOfflineJob
+  stored UUID               IsOfflineJobStoredLocally
+  duplicates UUID           FindAllDuplicatedItems (job from the local list)
+  download UUID...          DownloadOfflineJob (jobs from the server list)
+  canceloffline UUID...     CancelOfflineJobs (jobs from the local list)
+  clear UUID...             StopJobsAndClearFiles_WhileImportExport (jobs from the local list)
+  wait SECONDS              sleep (for scripts)
+  quit                      EndSession and leave";
+
+        static readonly object printLock = new object();
+
+        public static void Print(string text)
+        {
+            lock (printLock)
+            {
+                Console.WriteLine(DateTime.Now.ToString("HH:mm:ss.fff") + " " + text);
+            }
+        }
+
+        public static string Describe(GuiStatusInfo item)
+        {
+            return $"item {item.Id} state={item.GuiCurrentState}({(int)item.GuiCurrentState}) display={GuiStatusInfo.GetDisplayState(item.GuiCurrentState)} " +
+                $"task={item.JobTaskType} progress={item.Progress} device={item.DeviceId} sn={item.SN} job={item.JobName} conn={item.ConnMethod} err={item.ErrCode}";
+        }
+
+        static string Describe(OfflineJobInfoSummary job)
+        {
+            return $"offline job {job.JobUuid} name={job.JobName} device={job.DeviceID} sn={job.SerialNumber} status={job.DownloadStatus} started={job.IsDeviceOperationStarted}";
+        }
+
+        public static int Main(string[] args)
+        {
+            bool jp = args.Length > 0 && args[0] == "jp";
+            if (args.Length > 0 && args[0] != "jp" && args[0] != "dp")
+            {
+                Console.WriteLine(Help);
+                return 2;
+            }
+            string port = args.Length > 1 ? args[1] : (jp ? "8733" : "8732");
+            string address = "net.tcp://localhost:" + port + (jp ? "/JPGUIOperation" : "/GuiWcf");
+
+            var binding = new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = 16 * 1024 * 1024 };
+            var context = new InstanceContext(new Callback());
+            ChannelFactory factory = jp
+                ? (ChannelFactory)new DuplexChannelFactory<IExecutorGUIOperation>(context, binding, address)
+                : new DuplexChannelFactory<IGuiWcfContract>(context, binding, address);
+            IExecutorGUIOperation session = jp
+                ? ((DuplexChannelFactory<IExecutorGUIOperation>)factory).CreateChannel()
+                : ((DuplexChannelFactory<IGuiWcfContract>)factory).CreateChannel();
+            IGuiWcfContract dp = session as IGuiWcfContract;
+            Guid clientId = Guid.NewGuid();
+
+            try
+            {
+                Print($"OpenSession {clientId} at {address}");
+                session.OpenSession(clientId);
+                string line;
+                while ((line = Console.ReadLine()) != null)
+                {
+                    string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    if (words.Length == 0)
+                    {
+                        continue;
+                    }
+                    if (words[0] == "quit")
+                    {
+                        break;
+                    }
+                    try
+                    {
+                        Run(words, session, dp, clientId);
+                    }
+                    catch (Exception ex) when (!(ex is CommunicationObjectFaultedException))
+                    {
+                        Print($"{words[0]} failed: {ex.GetType().Name}: {ex.Message}");
+                    }
+                }
+                Print("EndSession");
+                session.EndSession(clientId);
+                return 0;
+            }
+            catch (Exception ex)
+            {
+                Print($"session lost: {ex.GetType().Name}: {ex.Message}");
+                return 1;
+            }
+            finally
+            {
+                // Closing a duplex channel waits for its timeout under Mono, so it is aborted.
+                factory.Abort();
+            }
+        }
+
+        static void Run(string[] w, IExecutorGUIOperation session, IGuiWcfContract dp, Guid clientId)
+        {
+            string cmd = w[0];
+            string arg = w.Length > 1 ? w[1] : null;
+            switch (cmd)
+            {
+                case "ping":
+                    Print($"Ping = {session.Ping(clientId)}");
+                    return;
+                case "pingserver":
+                    int result = session.PingRMServer(w[1], w[2], w.Length > 3 ? w[3] : "", true, w.Length > 4 ? w[4] : "", w.Length > 5 ? w[5] : "");
+                    Print($"PingRMServer = {result} ({(PingResultEnum)result})");
+                    return;
+                case "wait":
+                    Thread.Sleep(TimeSpan.FromSeconds(double.Parse(arg)));
+                    return;
+                case "help":
+                    Console.WriteLine(Help);
+                    return;
+            }
+            if (dp == null)
+            {
+                Print($"{cmd}: unknown here (the job processor serves ping, pingserver and quit)");
+                return;
+            }
+            switch (cmd)
+            {
+                case "pac":
+                    Print($"QueryPACType = {dp.QueryPACType()}");
+                    break;
+                case "exec":
+                    dp.ExectueJob(Guid.Parse(arg));
+                    Print("ExectueJob done");
+                    break;
+                case "cancel":
+                    dp.CancelJob(Guid.Parse(arg));
+                    Print("CancelJob done");
+                    break;
+                case "confirm":
+                    dp.ConfirmationSettingChanged(bool.Parse(arg), clientId);
+                    Print("ConfirmationSettingChanged done");
+                    break;
+                case "server":
+                    Print($"GetRMServerStatus = {dp.GetRMServerStatus()}");
+                    break;
+                case "connected":
+                    Print($"AskDpIfConnectedToServer = {dp.AskDpIfConnectedToServer()}");
+                    break;
+                case "wired":
+                    Print($"AskDpIfWorkingOnWiredMode = {dp.AskDpIfWorkingOnWiredMode()}");
+                    break;
+                case "running":
+                    Print($"AtLeastOneJobIsRunning = {dp.AtLeastOneJobIsRunning()}");
+                    break;
+                case "jobrunning":
+                    Print($"JobIsRunning = {dp.JobIsRunning(arg)}");
+                    break;
+                case "scan":
+                    var type = arg == null ? ConnectionType.ALL : (ConnectionType)Enum.Parse(typeof(ConnectionType), arg, true);
+                    List<DeviceInfo> devices = dp.ScanConnectedDevices(type) ?? new List<DeviceInfo>();
+                    Print($"ScanConnectedDevices({type}) = {devices.Count} radio(s)");
+                    foreach (DeviceInfo d in devices)
+                    {
+                        Print($"  radio sn={d.SerialNumber} id={d.RadioID} model={d.ModelNumber} sw={d.SoftwareVersion} family={d.Family} state={d.RadioState} " +
+                            $"conn={d.ConnectionInfo?.ConnectionType} address={d.ConnectionInfo?.UniqueAddress}");
+                    }
+                    break;
+                case "local":
+                    PrintJobs("ListJobsForOfflineProgramming_FromLocal", dp.ListJobsForOfflineProgramming_FromLocal());
+                    break;
+                case "remote":
+                    PrintJobs("ListJobsForOfflineProgramming_FromRMServer", dp.ListJobsForOfflineProgramming_FromRMServer());
+                    break;
+                case "pending":
+                    Print($"hasPendingOfflineJob = {dp.hasPendingOfflineJob()}");
+                    break;
+                case "stored":
+                    Print($"IsOfflineJobStoredLocally = {dp.IsOfflineJobStoredLocally(arg)}");
+                    break;
+                case "duplicates":
+                    PrintJobs("FindAllDuplicatedItems", dp.FindAllDuplicatedItems(Pick(dp.ListJobsForOfflineProgramming_FromLocal(), w).Single()));
+                    break;
+                case "download":
+                    PrintJobs("DownloadOfflineJob", dp.DownloadOfflineJob(Pick(dp.ListJobsForOfflineProgramming_FromRMServer(), w)));
+                    break;
+                case "canceloffline":
+                    PrintJobs("CancelOfflineJobs", dp.CancelOfflineJobs(Pick(dp.ListJobsForOfflineProgramming_FromLocal(), w)));
+                    break;
+                case "clear":
+                    PrintJobs("StopJobsAndClearFiles_WhileImportExport (skipped)", dp.StopJobsAndClearFiles_WhileImportExport(Pick(dp.ListJobsForOfflineProgramming_FromLocal(), w)));
+                    break;
+                default:
+                    Print($"{cmd}: unknown command (help lists them)");
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The jobs of list whose uuids are given after the command word.
+        /// </summary>
+        static List<OfflineJobInfoSummary> Pick(List<OfflineJobInfoSummary> list, string[] w)
+        {
+            var uuids = new HashSet<string>(w.Skip(1), StringComparer.OrdinalIgnoreCase);
+            return (list ?? new List<OfflineJobInfoSummary>()).Where(j => uuids.Contains(j.JobUuid)).ToList();
+        }
+
+        static void PrintJobs(string what, List<OfflineJobInfoSummary> jobs)
+        {
+            jobs = jobs ?? new List<OfflineJobInfoSummary>();
+            Print($"{what} = {jobs.Count} job(s)");
+            foreach (OfflineJobInfoSummary job in jobs)
+            {
+                Print("  " + Describe(job));
+            }
+        }
+    }
+}

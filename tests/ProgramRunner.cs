@@ -1,0 +1,97 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+
+namespace PritatroRMExecutor.Tests
+{
+    /// <summary>
+    /// Runs a program of the solution as its users start it, with Mono, and collects its output.
+    /// </summary>
+    internal sealed class ProgramRunner : IDisposable
+    {
+        private readonly Process _process;
+        private readonly StringWriter _output = new StringWriter();
+
+        public ProgramRunner(string project, string exe, string arguments)
+        {
+            var info = new ProcessStartInfo("mono", exe + " " + arguments)
+            {
+                WorkingDirectory = OutputFolder(project),
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            };
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            _process = Process.Start(info);
+            _process.OutputDataReceived += (s, e) => Append(e.Data);
+            _process.ErrorDataReceived += (s, e) => Append(e.Data);
+            _process.BeginOutputReadLine();
+            _process.BeginErrorReadLine();
+        }
+
+        public string Output
+        {
+            get { lock (_output) { return _output.ToString(); } }
+        }
+
+        /// <summary>
+        /// The build output folder of a project of the solution, in the configuration of the tests.
+        /// </summary>
+        public static string OutputFolder(string project)
+        {
+            var testFolder = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            string configuration = testFolder.Parent.Name;
+            var root = testFolder.Parent.Parent.Parent.Parent.FullName;
+            return Path.Combine(root, project, "bin", configuration, testFolder.Name);
+        }
+
+        public bool WaitForOutput(string text, int timeoutSeconds)
+        {
+            var end = DateTime.UtcNow.AddSeconds(timeoutSeconds);
+            while (DateTime.UtcNow < end)
+            {
+                if (Output.Contains(text))
+                {
+                    return true;
+                }
+                Thread.Sleep(200);
+            }
+            return false;
+        }
+
+        public int WaitForExit(int timeoutSeconds)
+        {
+            if (!_process.WaitForExit(timeoutSeconds * 1000))
+            {
+                _process.Kill();
+                throw new TimeoutException("The program did not end: " + Output);
+            }
+            _process.WaitForExit();
+            return _process.ExitCode;
+        }
+
+        public void Enter()
+        {
+            _process.StandardInput.WriteLine();
+        }
+
+        public void Dispose()
+        {
+            if (!_process.HasExited)
+            {
+                _process.Kill();
+            }
+            _process.Dispose();
+        }
+
+        private void Append(string line)
+        {
+            if (line != null)
+            {
+                lock (_output) { _output.WriteLine(line); }
+            }
+        }
+    }
+}
