@@ -19,7 +19,7 @@ namespace Pritatro.Common.CommonController
             switch (pacsType)
             {
                 case PACType.ProgrammingSoftware:
-                    return ProductFamily.MOTOTRBO;
+                    return ProductFamily.RM_ASTRO;
 
                 default:
                     throw new InvalidOperationException("error code" + CommonErrorCode.FAIL_TO_CHECK_SUPPORTED_PAC +

@@ -624,6 +624,8 @@ namespace Pritatro.Common.ProxyCore
         /// </summary>
         protected void AddNewReadyWorkItem(DeviceUniqueKey key, ProxyWorkObject item)
         {
+            // A new work object starts INVALID; the dispatcher takes only READY (and ABORTED) items.
+            item.WorkListItemStatus = WorkListItemStatus.READY;
             if (_dpWorkResource.GetWorkResource(item))
             {
                 _activeWorkDic.Add(key, item);
@@ -993,6 +995,7 @@ namespace Pritatro.Common.ProxyCore
                     {
                         DeviceUniqueKey key = GetUniqueKey(readyItem, readyItem.ConnectionType);
 
+                        readyItem.WorkListItemStatus = WorkListItemStatus.READY;
                         _dispatchingWorkList.Add(readyItem);
                         _activeWorkDic.Add(key, readyItem);
                         // Clears the promoted item from _bufferWorkDic and, because ReadyToWork is

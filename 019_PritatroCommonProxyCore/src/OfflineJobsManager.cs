@@ -678,8 +678,10 @@ namespace Pritatro.Common.ProxyCore
             lock (SyncLock)
             {
                 // The comparison is ordinal and case sensitive, so the same path written with
-                // different case is treated as a different file and goes on to be moved.
-                if (sourceFullName.Equals(targetFullName)) return;
+                // different case is treated as a different file and goes on to be moved. Both
+                // paths are made full with one separator first: the same file written with '\'
+                // (the program's folders) and '/' would otherwise be deleted below as the target.
+                if (FullPath(sourceFullName).Equals(FullPath(targetFullName))) return;
 
                 if (File.Exists(sourceFullName))
                 {
@@ -695,6 +697,11 @@ namespace Pritatro.Common.ProxyCore
                 // the case when the file was already moved.
                 SerializationHelper.SetFilePermission(targetFullName);
             }
+        }
+
+        private static string FullPath(string path)
+        {
+            return Path.GetFullPath(path.Replace('\\', Path.DirectorySeparatorChar));
         }
 
         public void RemoveUnnecessaryJobs()

@@ -560,10 +560,6 @@ namespace Pritatro.Common.ExecutorService
             {
                 using (var writer = new XmlTextWriter(mStream, System.Text.Encoding.UTF8))
                 {
-                    // The port is reset from the packaged default before writing, so a port read
-                    // from user.config or set on the command line is never persisted.
-                    _appConfiguration.RmServerPort = _configSettings.RMServerPort;
-
                     writer.Formatting = Formatting.Indented;
 
                     writer.WriteStartDocument();

@@ -95,7 +95,14 @@ namespace Pritatro.Common.ExecutorService
             // Per http://msdn.microsoft.com/en-ca/library/system.serviceprocess.serviceinstaller.servicestartuptype.aspx
             // the OnStart() should be delayed up to 90 seconds. It takes too long for the Executor to come up.
             // So we need to request additional time.
-            RequestAdditionalTime(AdditionalTimeoutForServiceStartup);
+            try
+            {
+                RequestAdditionalTime(AdditionalTimeoutForServiceStartup);
+            }
+            catch (NotImplementedException)
+            {
+                // mono-service has no start timeout to extend.
+            }
 
             var lazyStarter = new Thread(RunInBackgroundThread)
             {
