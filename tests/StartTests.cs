@@ -10,7 +10,7 @@ namespace PritatroRMExecutor.Tests
             using (var program = new ProgramRunner("program", "PritatroRMExecutor.exe", "/console /Executor=ProxyApp /PAC=Bogus"))
             {
                 Assert.Equal(255, program.WaitForExit(60));
-                Assert.Contains("Invalid commandline args: bogus", program.Output);
+                Assert.Contains("Invalid commandline args: Bogus", program.Output);
             }
         }
     }

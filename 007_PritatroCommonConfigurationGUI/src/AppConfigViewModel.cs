@@ -1,7 +1,9 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Management;
+using System.Runtime.CompilerServices;
 using System.Windows.Controls;
 using Pritatro.Common.CommonConfigFiles;
 using Pritatro.Common.CommonCore.Interface;
@@ -17,7 +19,9 @@ namespace Pritatro.Common.ConfigurationGUI
 {
     /// <summary>
     /// The settings shown by the configuration window. Read copies them out of AppConfiguration;
-    /// Write copies them back and saves user.config through ConfigFileManager.
+    /// Write copies them back and saves user.config through ConfigFileManager. No field holds a
+    /// WPF type, so the model also loads where WPF is missing (Mono) and can be driven without
+    /// the window.
     /// </summary>
     public class AppConfigViewModel : ViewModelBase
     {
@@ -40,6 +44,11 @@ namespace Pritatro.Common.ConfigurationGUI
         private readonly ICommonLog _logger;
         private IDeviceService _pnService;
         private string _readLanguageCode;
+        private List<string> _gatewayNames = new List<string>();
+        private IList _pnItems;
+        private IList _gdgItems;
+        private IList _pmItems;
+        private object _sButton;
 
         private string _infoMessage;
         private string _itmServerName;
@@ -73,7 +82,11 @@ namespace Pritatro.Common.ConfigurationGUI
         private bool _isTestPNServerAddressValid = true;
         private bool _isOKButtonAvailable = true;
 
-        public AppConfigViewModel(bool isRelease, ConfigView view, OfflineJobsManager offlineJobsManager,
+        /// <summary>
+        /// The view is the window that shows the model; the model needs nothing from it, and its
+        /// type is left open so that the model loads without WPF.
+        /// </summary>
+        public AppConfigViewModel(bool isRelease, object view, OfflineJobsManager offlineJobsManager,
                                   ConfigFileManager fileManager, AppConfiguration appConfiguration, ICommonLog logger)
         {
             IsRelease = isRelease;
@@ -122,16 +135,13 @@ namespace Pritatro.Common.ConfigurationGUI
             _selectedGroupUuid = c.SelectedGroupUuId;
             LogEnable = c.LogEnable;
 
-            var gatewayNames = ReadGatewayNames();
             _pnValue = c.PNName;
             _gdgValue = c.GDGName;
             _pmValue = c.PMName;
             PNIndex = c.PnIndex;
             GDGIndex = c.GdgIndex;
             PMIndex = c.PmIndex;
-            PNItems = CreateGatewayItems(gatewayNames, _pnValue);
-            GDGItems = CreateGatewayItems(gatewayNames, _gdgValue);
-            PMItems = CreateGatewayItems(gatewayNames, _pmValue);
+            _gatewayNames = ReadGatewayNames(_pnValue, _gdgValue, _pmValue);
 
             var languages = new GuiLanguageSelection(c.PACsType.ToString(), c.LanguageCode, c.LanguageIndex);
             LocalizedLanguages = languages.GetInstalledLanguages();
@@ -214,37 +224,37 @@ namespace Pritatro.Common.ConfigurationGUI
             Groups = groups ?? new List<Group>();
         }
 
-        private List<string> ReadGatewayNames()
+        /// <summary>
+        /// The gateways the device service lists, after the NONE placeholder at index 0; the
+        /// configured names are offered even when the store does not list them.
+        /// </summary>
+        private List<string> ReadGatewayNames(params string[] configured)
         {
             var names = new List<string>();
-            if (_pnService == null)
+            if (_pnService != null)
             {
-                return names;
+                try
+                {
+                    names.AddRange(_pnService.ListPNServers().Select(s => s.Name));
+                }
+                catch (Exception ex)
+                {
+                    _logger.Loging("Listing the gateways failed: " + ex.Message, LogLevel.Warning);
+                }
             }
-            try
-            {
-                names.AddRange(_pnService.ListPNServers().Select(s => s.Name));
-            }
-            catch (Exception ex)
-            {
-                _logger.Loging("Listing the gateways failed: " + ex.Message, LogLevel.Warning);
-            }
-            return names;
+            return new[] { RMDeviceMontior.NONE }.Concat(names.Concat(configured).Where(n => !string.IsNullOrEmpty(n) && n != RMDeviceMontior.NONE)).Distinct().ToList();
         }
 
         /// <summary>
-        /// Item 0 is the NONE placeholder; the configured name is offered even when the store
-        /// does not list it.
+        /// The drop-down items of one gateway box (ComboBoxItems, as its selection handler expects).
         /// </summary>
-        private static List<ComboBoxItem> CreateGatewayItems(List<string> names, string configured)
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private IList CreateGatewayItems()
         {
-            var items = new List<ComboBoxItem> { new ComboBoxItem { Content = RMDeviceMontior.NONE } };
-            foreach (string name in names.Concat(new[] { configured }).Distinct())
+            var items = new List<ComboBoxItem>();
+            foreach (string name in _gatewayNames)
             {
-                if (!string.IsNullOrEmpty(name) && name != RMDeviceMontior.NONE)
-                {
-                    items.Add(new ComboBoxItem { Content = name });
-                }
+                items.Add(new ComboBoxItem { Content = name });
             }
             return items;
         }
@@ -377,11 +387,11 @@ namespace Pritatro.Common.ConfigurationGUI
             set { Set(ref _deviceId, value, nameof(DeviceID)); }
         }
 
-        public List<ComboBoxItem> PNItems { get; private set; }
+        public IList PNItems => _pnItems ?? (_pnItems = CreateGatewayItems());
 
-        public List<ComboBoxItem> GDGItems { get; private set; }
+        public IList GDGItems => _gdgItems ?? (_gdgItems = CreateGatewayItems());
 
-        public List<ComboBoxItem> PMItems { get; private set; }
+        public IList PMItems => _pmItems ?? (_pmItems = CreateGatewayItems());
 
         /// <summary>
         /// The chosen gateway names; choosing one also sets its index in the list.
@@ -389,19 +399,19 @@ namespace Pritatro.Common.ConfigurationGUI
         public string PNValue
         {
             get { return _pnValue; }
-            set { PNIndex = IndexOf(PNItems, value, PNIndex); Set(ref _pnValue, value, nameof(PNValue)); }
+            set { PNIndex = IndexOf(value, PNIndex); Set(ref _pnValue, value, nameof(PNValue)); }
         }
 
         public string GDGValue
         {
             get { return _gdgValue; }
-            set { GDGIndex = IndexOf(GDGItems, value, GDGIndex); Set(ref _gdgValue, value, nameof(GDGValue)); }
+            set { GDGIndex = IndexOf(value, GDGIndex); Set(ref _gdgValue, value, nameof(GDGValue)); }
         }
 
         public string PMValue
         {
             get { return _pmValue; }
-            set { PMIndex = IndexOf(PMItems, value, PMIndex); Set(ref _pmValue, value, nameof(PMValue)); }
+            set { PMIndex = IndexOf(value, PMIndex); Set(ref _pmValue, value, nameof(PMValue)); }
         }
 
         public int PNIndex { get; set; }
@@ -413,7 +423,11 @@ namespace Pritatro.Common.ConfigurationGUI
         /// <summary>
         /// The test button pressed and the gateway name it tests.
         /// </summary>
-        public Button SButton { get; set; }
+        public Button SButton
+        {
+            get { return (Button)_sButton; }
+            set { _sButton = value; }
+        }
 
         public string SValue { get; set; }
 
@@ -429,9 +443,9 @@ namespace Pritatro.Common.ConfigurationGUI
             set { Set(ref _isTestPNServerAddressValid, value, nameof(IsTestPNServerAddressValid)); }
         }
 
-        private static int IndexOf(List<ComboBoxItem> items, string name, int current)
+        private int IndexOf(string name, int current)
         {
-            int index = items == null ? -1 : items.FindIndex(i => (string)i.Content == name);
+            int index = _gatewayNames.IndexOf(name);
             return index < 0 ? current : index;
         }
 

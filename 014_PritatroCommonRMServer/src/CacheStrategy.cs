@@ -62,11 +62,12 @@ namespace Pritatro.Common.RMServer
 
         /// <summary>
         /// A file counts as in use if a running group references it or if it cannot be opened
-        /// exclusively for read and write.
+        /// exclusively for read and write. Groups name the file id; the cache file is named
+        /// "&lt;id&gt;" or "&lt;id&gt;_&lt;cacheCode&gt;".
         /// </summary>
         private static bool IsFileInUse(FileInfo file)
         {
-            if (ItemsInUse.Instance.Exist(file.Name))
+            if (ItemsInUse.Instance.Exist(file.Name.Split('_')[0]))
             {
                 return true;
             }

@@ -49,8 +49,8 @@ namespace Pritatro.Common.RMServer
         private SemaphoreSlim sharedChSem = new SemaphoreSlim(initialCount: 1, maxCount: 1);
         private SemaphoreSlim dataChSem = new SemaphoreSlim(initialCount: 1, maxCount: 1);
         /// <summary>
-        /// Milliseconds, so 60000 is a one-minute wait. The Wait result is not checked, so after a
-        /// timeout the data pool is entered without holding the semaphore.
+        /// Milliseconds, so 60000 is a one-minute wait. After a timeout the data pool is entered
+        /// without holding the semaphore (and it is not released).
         /// </summary>
         private static readonly int SEMWaitTimeout = 60000;
         private CallbackHandler _callbackHandler;
@@ -111,6 +111,7 @@ namespace Pritatro.Common.RMServer
         }
 
         private static readonly object locker = new object();
+        private readonly object mainLocker = new object();
         public RMClient OpenChannel(ChannelType channelType, string serverIP = "", string serverPort = "", string oneTimePassword = "",
             int timeoutSeconds = 0, bool serviceMode = true, string testConnectionAuthMethod = "")
         {
@@ -118,17 +119,22 @@ namespace Pritatro.Common.RMServer
 
             if (channelType == ChannelType.Main)
             {
-                if (mainChannel == null)
+                // One caller at a time: callers that find the main channel dead together would
+                // otherwise each open a replacement, and all but the last would be left open.
+                lock (mainLocker)
                 {
-                    mainChannel = new RMClient() { ChannelType = ChannelType.Main };
-                }
+                    if (mainChannel == null)
+                    {
+                        mainChannel = new RMClient() { ChannelType = ChannelType.Main };
+                    }
 
-                // CheckAndKeepChannel either reuses the current main channel with its count raised
-                // by one, or opens a replacement.
-                client = CheckAndKeepChannel(mainChannel, serverIP, serverPort, oneTimePassword, timeoutSeconds, serviceMode, testConnectionAuthMethod);
-                if (client != null)
-                {
-                    mainChannel = client;
+                    // CheckAndKeepChannel either reuses the current main channel with its count raised
+                    // by one, or opens a replacement.
+                    client = CheckAndKeepChannel(mainChannel, serverIP, serverPort, oneTimePassword, timeoutSeconds, serviceMode, testConnectionAuthMethod);
+                    if (client != null)
+                    {
+                        mainChannel = client;
+                    }
                 }
             }
             else if (channelType == ChannelType.Shared)
@@ -161,7 +167,7 @@ namespace Pritatro.Common.RMServer
                     if (shareChannelPool.Count < _appConfiguration.MaxShareChannelCount || !serviceMode)
                     {
                         client = Open(ChannelType.Shared, serverIP, serverPort, oneTimePassword, timeoutSeconds, serviceMode, testConnectionAuthMethod);
-                        if (serviceMode)
+                        if (serviceMode && client != null)
                         {
                             shareChannelPool.Add(client);
                         }
@@ -187,7 +193,7 @@ namespace Pritatro.Common.RMServer
             int timeoutSeconds = 0, bool serviceMode = true, string testConnectionAuthMethod = "")
         {
             RMClient client = null;
-            dataChSem.Wait(SEMWaitTimeout);
+            bool entered = dataChSem.Wait(SEMWaitTimeout);
             try
             {
                 // The pool grows until it reaches MaxDataChannelCount. After that, callers share
@@ -195,7 +201,10 @@ namespace Pritatro.Common.RMServer
                 if (dataChannelPool.Count < _appConfiguration.MaxDataChannelCount)
                 {
                     client = Open(ChannelType.DataTCP, serverIP, serverPort, oneTimePassword, timeoutSeconds, serviceMode, testConnectionAuthMethod);
-                    dataChannelPool.Add(client);
+                    if (client != null)
+                    {
+                        dataChannelPool.Add(client);
+                    }
                 }
                 else
                 {
@@ -204,7 +213,12 @@ namespace Pritatro.Common.RMServer
             }
             finally
             {
-                dataChSem.Release();
+                // Released only when taken: after a timed-out wait a release would exceed the
+                // semaphore's count.
+                if (entered)
+                {
+                    dataChSem.Release();
+                }
             }
             _logger.LogTrace(String.Format(CultureInfo.InvariantCulture, "Total data channel =  {0}", dataChannelPool.Count));
             return client;

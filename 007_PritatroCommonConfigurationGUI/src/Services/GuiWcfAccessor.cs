@@ -159,6 +159,12 @@ namespace Pritatro.Common.ConfigurationGUI.Services
                 CloseChannel();
                 throw new CommunicationException(ex.Message, ex);
             }
+            catch (System.Net.Sockets.SocketException ex)
+            {
+                // Mono connects while creating the channel and reports a refused connection as is.
+                CloseChannel();
+                throw new EndpointNotFoundException(ex.Message, ex);
+            }
         }
 
         private static IGuiWcfContract AsGuiWcfContract(T channel)
@@ -205,9 +211,12 @@ namespace Pritatro.Common.ConfigurationGUI.Services
 
         /// <summary>
         /// The endpoint is the one the program's .config gives for the contract: a client
-        /// endpoint if there is one, otherwise the net.tcp address of the service endpoint the
-        /// host itself opens (the window runs from the same exe and .config), reached with an
-        /// unsecured NetTcpBinding.
+        /// endpoint if there is one, otherwise the net.tcp address of a service endpoint the host
+        /// opens from the .config (the window runs from the same exe and .config). Without
+        /// either, it is the address the host makes itself (012 AutofacServiceHost):
+        /// net.tcp://localhost:port/ServiceTypeName, the port from appSettings
+        /// "ServiceTypeName.Port", by default 8732 for GuiWcf and 8733 for JPGUIOperation. The
+        /// binding is an unsecured NetTcpBinding, as the host's.
         /// </summary>
         private static DuplexChannelFactory<T> CreateFactory(InstanceContext callback)
         {
@@ -241,7 +250,11 @@ namespace Pritatro.Common.ConfigurationGUI.Services
                 }
             }
 
-            throw new EndpointNotFoundException("The configuration has no endpoint for " + contract + ".");
+            bool deviceProgrammer = typeof(T) == typeof(IGuiWcfContract);
+            string serviceName = deviceProgrammer ? typeof(GuiWcfService.GuiWcf).Name : typeof(GuiWcfService.JPGUIOperation).Name;
+            string port = ConfigurationManager.AppSettings[serviceName + ".Port"] ?? (deviceProgrammer ? "8732" : "8733");
+            return new DuplexChannelFactory<T>(callback, new NetTcpBinding(SecurityMode.None),
+                new EndpointAddress("net.tcp://localhost:" + port + "/" + serviceName));
         }
 
         private static Uri GetAbsoluteAddress(ServiceElement service, Uri address)

@@ -191,6 +191,11 @@ namespace Pritatro.Common.CruncherCore.Processor
             isPushBack = false;
             try
             {
+                // seems retry immediately, server is busy, need sleep a while. The wait comes before
+                // the file is written: a reconnect meanwhile re-reads the cache folder and would take
+                // and delete a file whose item is still in the work list.
+                Thread.Sleep(60000);
+
                 var retryFolder = Path.Combine(EnvironmentHelper.CruncherFolder, "uploadRetryCruncherCacheFiles");
 
                 if (!Directory.Exists(retryFolder))
@@ -209,8 +214,6 @@ namespace Pritatro.Common.CruncherCore.Processor
 
                 SerializationHelper.ObjectToEncryptedFile(workItem, retryFilePath);
 
-                // seems retry immediately, server is busy, need sleep a while
-                Thread.Sleep(60000);
                 CacheUploadFileList.AddNewUploadCacheFileAndRemoveFromWorkList(retryFilePath, workItem,ServiceFactory);
 
             }

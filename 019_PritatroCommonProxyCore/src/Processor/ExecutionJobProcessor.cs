@@ -55,8 +55,9 @@ namespace Pritatro.Common.ProxyCore.Processor
 
             // The multiplication is done in the type of RollbackTimeout before the timer gets it.
             // A zero or negative value makes the Timer constructor throw.
-            _timeToLive = new System.Timers.Timer((_appConfiguration.RollbackTimeout * 60 * 1000));
-            _timerEnabled = _appConfiguration.EnableRollbackTimeout;
+            // Without a timeout (0, the default when nothing loads it) the timer stays off.
+            _timerEnabled = _appConfiguration.EnableRollbackTimeout && _appConfiguration.RollbackTimeout > 0;
+            _timeToLive = new System.Timers.Timer(_timerEnabled ? (_appConfiguration.RollbackTimeout * 60 * 1000) : 1);
         }
 
         /// <summary>
@@ -330,9 +331,8 @@ namespace Pritatro.Common.ProxyCore.Processor
                     foreach (var timeoutItem in timeoutItems)
                     {
                         EndWork((timeoutItem.Item1 as Proxy.Model.ProxyWorkObject));
-                        // This runs once per expired item and each call sleeps 3 s. It always
-                        // reverts CurrentProxyWorkItem, not the expired item.
-                        RollbackJob();
+                        // This runs once per expired item and each call sleeps 3 s.
+                        RollbackJob(timeoutItem.Item1 as Proxy.Model.ProxyWorkObject);
                     }
                 }
                 
@@ -387,11 +387,11 @@ namespace Pritatro.Common.ProxyCore.Processor
             return convertedSerialNumber;
         }
 
-        private void RollbackJob()
+        private void RollbackJob(Proxy.Model.ProxyWorkObject item)
         {
             // There is a fixed 3 s pause before the job is set back to pending on the server.
             Thread.Sleep(3000);
-            DPJobService.UpdateJobStatusToPending(CurrentProxyWorkItem);
+            DPJobService.UpdateJobStatusToPending(item);
         }
 
         /// <summary>

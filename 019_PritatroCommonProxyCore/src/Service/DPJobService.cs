@@ -446,7 +446,11 @@ namespace Pritatro.Common.ProxyCore.Service
         private void UpdateWriteOrUpgradeJobData(ProxyWorkObject workItem, UpdateDPJobData updateJobReq)
         {
             _logger.Loging("Upload CP For Proxy By Write.", LogLevel.LogInfo);
-            workItem.JobSummary.SessionID = int.Parse(workItem.AdditionInfoList[AddtionsInfoConstKey.SessionId], CultureInfo.InvariantCulture);
+            // Identical writes and upgrades handed to the firmware download queue store no session id.
+            if (workItem.AdditionInfoList.TryGetValue(AddtionsInfoConstKey.SessionId, out var sessionId))
+            {
+                workItem.JobSummary.SessionID = int.Parse(sessionId, CultureInfo.InvariantCulture);
+            }
 
             updateJobReq.UpdateRequest.FirmwareVer = (string.IsNullOrEmpty(workItem.JobSummary.FirmwareVer) ? "" : workItem.JobSummary.FirmwareVer);
             updateJobReq.UpdateRequest.PrevFirmwareVer = (string.IsNullOrEmpty(workItem.DevInfo.SoftwareVersion) ? "" : workItem.DevInfo.SoftwareVersion);

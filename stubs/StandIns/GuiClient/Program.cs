@@ -54,8 +54,8 @@ namespace Pritatro.StandIns.GuiClient
 @"usage: GuiClient.exe [dp|jp] [port]   (dp: device programmer, net.tcp://localhost:8732/GuiWcf;
                                         jp: job processor, net.tcp://localhost:8733/JPGUIOperation)
 commands (one a line on stdin; end of input quits):
-  ping                      Ping(own session id)
-  pingserver IP PORT [OTP] [AUTHMETHOD] [CPSPATH]   PingRMServer
+  ping [CLIENTID]            Ping (default: own session id)
+  pingserver IP PORT [OTP] [AUTHMETHOD] [CPSPATH]   PingRMServer (- for an empty argument)
   pac                       QueryPACType                     (dp only from here on)
   exec WORKID               ExectueJob
   cancel WORKID             CancelJob
@@ -108,7 +108,8 @@ commands (one a line on stdin; end of input quits):
             string port = args.Length > 1 ? args[1] : (jp ? "8733" : "8732");
             string address = "net.tcp://localhost:" + port + (jp ? "/JPGUIOperation" : "/GuiWcf");
 
-            var binding = new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = 16 * 1024 * 1024 };
+            // Calls that reach the management server can take the service's own 60 s server timeout.
+            var binding = new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = 16 * 1024 * 1024, SendTimeout = TimeSpan.FromMinutes(3) };
             var context = new InstanceContext(new Callback());
             ChannelFactory factory = jp
                 ? (ChannelFactory)new DuplexChannelFactory<IExecutorGUIOperation>(context, binding, address)
@@ -167,10 +168,11 @@ commands (one a line on stdin; end of input quits):
             switch (cmd)
             {
                 case "ping":
-                    Print($"Ping = {session.Ping(clientId)}");
+                    Print($"Ping = {session.Ping(arg == null ? clientId : Guid.Parse(arg))}");
                     return;
                 case "pingserver":
-                    int result = session.PingRMServer(w[1], w[2], w.Length > 3 ? w[3] : "", true, w.Length > 4 ? w[4] : "", w.Length > 5 ? w[5] : "");
+                    string[] a = w.Skip(1).Concat(new[] { "-", "-", "-", "-", "-" }).Select(x => x == "-" ? "" : x).ToArray();
+                    int result = session.PingRMServer(a[0], a[1], a[2], true, a[3], a[4]);
                     Print($"PingRMServer = {result} ({(PingResultEnum)result})");
                     return;
                 case "wait":

@@ -133,7 +133,7 @@ namespace StandIns.ManagementServer
                     SaveState(gone);
                     Log.Result("user", "JobRemoved", gone.Uuid, "job file deleted");
                     var job = gone;
-                    events.Add(() => Sessions.Raise(job.IsJp, ClientEventType.RM_EVENT_JOB_ENTRY_REMOVE, job.Uuid.ToString(), "job " + job.Uuid + " removed"));
+                    events.Add(() => Sessions.Raise(job.IsJp, ClientEventType.RM_EVENT_JOB_ENTRY_REMOVE, job.Uuid.ToString(), "RM_EVENT_JOB_ENTRY_REMOVE, job " + job.Uuid + " removed"));
                 }
                 firstScan = false;
             }
@@ -218,12 +218,12 @@ namespace StandIns.ManagementServer
             {
                 if (!wasCancelled)
                 {
-                    events.Add(() => Sessions.Raise(isJp, ClientEventType.RM_EVENT_JOB_ENTRY_DELETE, uuid.ToString(), "job " + uuid + " cancelled"));
+                    events.Add(() => Sessions.Raise(isJp, ClientEventType.RM_EVENT_JOB_ENTRY_DELETE, uuid.ToString(), "RM_EVENT_JOB_ENTRY_DELETE, job " + uuid + " cancelled"));
                 }
             }
             else if (isJp)
             {
-                events.Add(() => Sessions.Raise(true, ClientEventType.RM_EVENT_INSERT_JOB_ENTRY, uuid.ToString(), "new job " + uuid));
+                events.Add(() => Sessions.Raise(true, ClientEventType.RM_EVENT_INSERT_JOB_ENTRY, uuid.ToString(), "RM_EVENT_INSERT_JOB_ENTRY, new job " + uuid));
             }
             else
             {
@@ -239,7 +239,8 @@ namespace StandIns.ManagementServer
                 object args = type == ClientEventType.RM_EVENT_JOB_ENTRY_UPDATE
                     ? (object)new List<JobSummary> { DpSummary(job) }
                     : uuid.ToString();
-                events.Add(() => Sessions.Raise(false, type, args, "new job " + uuid));
+                string name = eventToken != null ? (string)eventToken : "RM_EVENT_JOB_ENTRY_UPDATE";
+                events.Add(() => Sessions.Raise(false, type, args, name + ", new job " + uuid));
             }
         }
 

@@ -10,7 +10,7 @@ namespace StandIns.ManagementServer
 {
     /// <summary>
     /// One instance for all channels (Mono's per-session instances share an unlocked table that
-    /// breaks when two sessions start together); a channel's session is found by its channel. No
+    /// breaks when two sessions start together); a channel's session is found by its session id. No
     /// operation throws: under Mono a fault does not reach a
     /// duplex client (it arrives as a broken channel or a timeout, and the program then drops the
     /// channel and reconnects), so a refused request gets the empty answer its caller already
@@ -21,7 +21,7 @@ namespace StandIns.ManagementServer
     {
         private static Session session
         {
-            get { return Sessions.Find(OperationContext.Current.Channel); }
+            get { return Sessions.Find(OperationContext.Current.SessionId); }
         }
 
         private static DataStore Store
@@ -60,6 +60,7 @@ namespace StandIns.ManagementServer
                 Info = clientInfo,
                 IsMainChannel = isMainChannel,
                 Callback = OperationContext.Current.GetCallbackChannel<IServerCallback>(),
+                SessionId = OperationContext.Current.SessionId,
                 Channel = OperationContext.Current.Channel
             });
         }

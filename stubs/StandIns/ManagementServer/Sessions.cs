@@ -16,6 +16,7 @@ namespace StandIns.ManagementServer
     public class Session
     {
         public string ClientUuid;
+        public string SessionId;
         public ClientInfo Info;
         public bool IsMainChannel;
         public IServerCallback Callback;
@@ -39,7 +40,7 @@ namespace StandIns.ManagementServer
     /// <summary>
     /// The open sessions, and the server events pushed to them. Only the main channel of a client
     /// gets events: every channel's callback feeds the same queue in the program, so one copy is
-    /// enough.
+    /// enough. Sessions are kept in the order they opened.
     /// </summary>
     public static class Sessions
     {
@@ -57,11 +58,11 @@ namespace StandIns.ManagementServer
             Log.Console("session opened: " + session.Name + " (" + Count() + " open)");
         }
 
-        public static Session Find(object channel)
+        public static Session Find(string sessionId)
         {
             lock (sync)
             {
-                return sessions.FirstOrDefault(s => ReferenceEquals(s.Channel, channel));
+                return sessions.FirstOrDefault(s => s.SessionId == sessionId);
             }
         }
 
@@ -115,9 +116,13 @@ namespace StandIns.ManagementServer
             List<Session> targets;
             lock (sync)
             {
-                targets = sessions.Where(s => s.IsMainChannel && s.IsJobProcessor == forJobProcessor).ToList();
+                // The newest main channel of each client: a client that reopened its main channel
+                // may have left the old one open.
+                targets = sessions.Where(s => s.IsMainChannel && s.IsJobProcessor == forJobProcessor)
+                    .GroupBy(s => s.ClientUuid).Select(g => g.Last()).ToList();
             }
-            Log.Console("event " + type + " (" + what + ") to " + targets.Count + " " + (forJobProcessor ? "job processor(s)" : "device programmer(s)"));
+            // The event's name comes with what: aliased enum values print under any of their names.
+            Log.Console("event " + (int)type + " " + what + " to " + targets.Count + " " + (forJobProcessor ? "job processor(s)" : "device programmer(s)"));
             foreach (var target in targets)
             {
                 var info = new ClientEventInfo

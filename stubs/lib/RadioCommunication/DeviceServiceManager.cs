@@ -311,6 +311,11 @@ namespace Pritatro.Common.Communication.Service
             {
                 return;
             }
+            // A radio takes a while to take over what a session wrote (it restarts with it).
+            if (int.TryParse(session.Radio["DeploySeconds"], out int deploySeconds) && deploySeconds > 0)
+            {
+                Thread.Sleep(deploySeconds * 1000);
+            }
             session.Radio["LastSession"] = session.Id + " " + session.Operation + " " + SimulatedRadio.Now;
             if (session.Codeplug != null)
             {

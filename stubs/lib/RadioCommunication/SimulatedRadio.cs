@@ -7,7 +7,8 @@
 //   FirmwareVersion, CodeplugVersion, Codeplug (base64) or CodeplugFile (a file beside the .radio
 //   file holding the raw bytes), PasswordState, ProcessorType (AP, or BP for a radio in boot mode),
 //   BpFirmwareVersion, ActiveCodeplugNumber, TlsPsk (true/false), IPAddress, OtapConnectionType,
-//   RadioBBFSuiteVersion, PendingBBFSuiteVersion, DownloadPercent, FriendlyName.
+//   RadioBBFSuiteVersion, PendingBBFSuiteVersion, DownloadPercent, FriendlyName, DeploySeconds (how
+//   long the radio takes to take over what a session wrote, when the session closes; default 0).
 // The stand-in writes back Codeplug/CodeplugFile, CodeplugVersion, FirmwareVersion, PasswordState,
 // PasswordResetTime, FwdlTalkgroup, PendingBBFSuiteVersion, ProcessorType and LastSession.
 using System;

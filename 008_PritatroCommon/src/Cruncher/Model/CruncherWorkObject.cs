@@ -269,6 +269,14 @@ namespace Pritatro.Common.Cruncher.Model
         }
 
         [OnSerialized]
+        private void PackagesContentBackFromPairs(StreamingContext context)
+        {
+            PackagesContentFromPairs(context);
+        }
+
+        /// <summary>
+        /// Json.NET takes a method with one callback attribute only.
+        /// </summary>
         [OnDeserialized]
         private void PackagesContentFromPairs(StreamingContext context)
         {

@@ -337,7 +337,8 @@ namespace Pritatro.Executor.CommonUtility
         }
 
         /// <summary>
-        /// Program maps to NormalJob. Repair, Upgrade and ReProgram map to OfflineJob. Any other
+        /// Program maps to NormalJob. Repair, Upgrade and ReProgram map to OfflineJob. The job
+        /// processor's READ maps to Read; NORMAL, RESTORE and FACTORY_RESET map to Write. Any other
         /// job type throws NotSupportedException.
         /// </summary>
         public static ExecutorJobType FromJobTypeToExecutorType(JobType jobType)
@@ -352,6 +353,14 @@ namespace Pritatro.Executor.CommonUtility
                 case JobType.Upgrade:
                 case JobType.ReProgram:
                     executorType = ExecutorJobType.OfflineJob;
+                    break;
+                case JobType.READ:
+                    executorType = ExecutorJobType.Read;
+                    break;
+                case JobType.NORMAL:
+                case JobType.RESTORE:
+                case JobType.FACTORY_RESET:
+                    executorType = ExecutorJobType.Write;
                     break;
                 default:
                     throw new NotSupportedException();

@@ -92,8 +92,7 @@ namespace Pritatro.Common.ExecutorService
             var executorID = FindAndRemoveArgument(ExecutorID, tokens);
             if (executorID != null)
             {
-                // Removes every leading and trailing quote. The value arrives lowercased, so IDs
-                // and paths are stored in lowercase.
+                // Removes every leading and trailing quote.
                 Globals.ExecutorID = executorID.TrimStart('"').TrimEnd('"');
             }
 
@@ -180,8 +179,9 @@ namespace Pritatro.Common.ExecutorService
             {
                 if (item.ToLower().StartsWith(loweredItemName.ToLower()))
                 {
-                    // Returns the rest of the token lowercased, for example "/ID=Ab1" gives "ab1".
-                    result = item.ToLower().Replace(loweredItemName.ToLower(), "");
+                    // Returns the rest of the token as given, for example "/ID=Ab1" gives "Ab1": paths
+                    // keep their case.
+                    result = item.Substring(loweredItemName.Length);
                 }
             }
             return result;

@@ -143,7 +143,7 @@ namespace Pritatro.Common.ExecutorService
         private void InitializeComponent()
         {
             components = new Container();
-            ServiceName = "Pritatro Job Processor";
+            ServiceName = "Pritatro RM Job Processor";
         }
     }
 }

@@ -199,7 +199,10 @@ namespace Pritatro.Common.ExecutorService
         protected virtual void DisplayNormalConfiguration()
         {
             var view = new ConfigView(true, _offlineJobsManager, _configServerAccessor, _fileManager, _appConfiguration, _logger, null);
-            view.ShowDialog();
+            if (!view.IsClosed)
+            {
+                view.ShowDialog();
+            }
         }
 
         private void RunInBackgroundThread()

@@ -92,7 +92,10 @@ namespace Pritatro.Common.ExecutorService
         protected override void DisplayNormalConfiguration()
         {
             var view = new ConfigView(true, _offlineJobsManager, _configServerAccessor, _fileManager, _appConfiguration, _logger, _dpDeviceService);
-            view.ShowDialog();
+            if (!view.IsClosed)
+            {
+                view.ShowDialog();
+            }
         }
 
         /// <summary>
