@@ -236,6 +236,40 @@ namespace Pritatro.Common.ProxyCore
         }
 
         /// <summary>
+        /// A radio was detached: its items that wait for dispatch or for the user's confirmation
+        /// are aborted, so the dispatcher ends them (the server lock is given back). Items that
+        /// run on the radio are left to fail by themselves.
+        /// </summary>
+        public void AbortQueuedWorkItemsOfDevice(string serialNumber)
+        {
+            lock (_criticalSection)
+            {
+                foreach (ProxyWorkObject item in _pendingWorkList.Cast<ProxyWorkObject>().Where(i => IsOfDevice(i, serialNumber)).ToList())
+                {
+                    _pendingWorkList.Remove(item);
+                    _dpWorkResource.ReleaseExecutingResource(item);
+                    item.WorkListItemStatus = WorkListItemStatus.ABORTED;
+                    _dispatchingWorkList.Add(item);
+                }
+                foreach (ProxyWorkObject item in _dispatchingWorkList.Cast<ProxyWorkObject>().Where(i => IsOfDevice(i, serialNumber)))
+                {
+                    if (item.WorkListItemStatus == WorkListItemStatus.READY || item.WorkListItemStatus == WorkListItemStatus.ABORTED)
+                    {
+                        item.IsSucceed = false;
+                        item.ErrorCode = CommonErrorCode.OP_DEVICE_LOST;
+                        item.WorkListItemStatus = WorkListItemStatus.ABORTED;
+                    }
+                }
+            }
+            Globals.executeResourceEvent.Set();
+        }
+
+        private static bool IsOfDevice(ProxyWorkObject item, string serialNumber)
+        {
+            return (item.DevInfo?.SerialNumber ?? item.LinkedDevice?.SerialNumber) == serialNumber;
+        }
+
+        /// <summary>
         /// Returns every pending item to dispatch. PushAWorkItemToWaiting throws for READY or
         /// ABORTED items, so this expects pending items to be in another state.
         /// </summary>
@@ -1184,8 +1218,8 @@ namespace Pritatro.Common.ProxyCore
         #region Optimize code
         /// <summary>
         /// Every listed connection type yields a RadioID key on the job's DeviceID, falling back to
-        /// the linked device's ID. Any other keyMethod returns a key with default IdType and a null
-        /// Id. It throws when workObj is not a ProxyWorkObject.
+        /// the linked device's ID. Any other keyMethod returns a key with default IdType (RadioID)
+        /// on the same id. It throws when workObj is not a ProxyWorkObject.
         /// </summary>
         public DeviceUniqueKey GetUniqueKey(IWorkObject workObj, ConnectionMethod keyMethod)
         {
@@ -1215,6 +1249,11 @@ namespace Pritatro.Common.ProxyCore
                     }
                     else
                         key.Id = item.LinkedDevice.DeviceID;
+                    break;
+                default:
+                    // Every other connection (WiFi, over the air, offline, ...) is keyed on its
+                    // device too, or all its items would share one key and exclude each other.
+                    key.Id = item.JobSummary?.DeviceID ?? item.LinkedDevice?.DeviceID;
                     break;
             }
             return key;

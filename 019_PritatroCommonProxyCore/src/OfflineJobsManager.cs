@@ -339,7 +339,12 @@ namespace Pritatro.Common.ProxyCore
                     // upload list.
                     CacheUploadFileList.AddNewUploadCacheFileNotRemoveWorkList(pcpFile);
 
-                    ProxyCommProcessFunctions.PushBack(workObject, workItemManager,_guiManager, _logger);
+                    // A cancel made on the station (CacheTheCancelJob) is in no work list: it
+                    // reaches the server through the upload cache file alone.
+                    if (!workObject.IsDpCanceledOfflineJob)
+                    {
+                        ProxyCommProcessFunctions.PushBack(workObject, workItemManager,_guiManager, _logger);
+                    }
                 }
                 catch (Exception ex)
                 {

@@ -10,7 +10,7 @@ namespace Pritatro.Common.ProxyCore.Processor
     /// Each row pairs a connection method value with a connection type value; the lookups below
     /// scan in row order, so with a repeated value the first matching row wins.
     /// </summary>
-    private static int[,] ConnProgTypeMapTable = new int[5, 2]
+    private static int[,] ConnProgTypeMapTable = new int[7, 2]
     {
       {
         1,
@@ -31,13 +31,22 @@ namespace Pritatro.Common.ProxyCore.Processor
       {
         64,
         32
+      },
+      // WiFi and (LF) Bluetooth, as 001 DPDeviceService pairs them.
+      {
+        16,
+        1
+      },
+      {
+        256,
+        2
       }
     };
 
     public static ConnectionType ToCCCConnectionType(
       this CommonDBConstants.ConnectionMethod programmingType)
     {
-      // Length counts all cells, so halving it gives the number of rows, 5.
+      // Length counts all cells, so halving it gives the number of rows, 7.
       for (int index = 0; index < CommonDataConverter.ConnProgTypeMapTable.Length / 2; ++index)
       {
         if (CommonDataConverter.ConnProgTypeMapTable[index, 0] == (int) programmingType)

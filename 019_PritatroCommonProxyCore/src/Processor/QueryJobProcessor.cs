@@ -199,15 +199,12 @@ namespace Pritatro.Common.ProxyCore.Processor
 
                 // Completed marks the query step done before the item is parked or pushed on.
                 item.WorkStatus = WorkStatus.Completed;
-                // Confirmation is needed only if configured, at least one GUI client is connected,
-                // and the connection type supports auto processing. Otherwise the job proceeds as
-                // confirmed.
-                if ((_guiClientManager != null) && (_appConfiguration != null) &&
-                    (_appConfiguration.NeedUserConfirmExecuteJob) && _guiClientManager.HaveAnyClient &&
-                    ExecutorUtility.CheckForSupportingAutoProcessJob(((int)item.ConnectionType)))
+                // Confirmation is needed only if configured and at least one GUI client is
+                // connected (the rule of DPUtility, also used before the download and the
+                // execution). Otherwise the job proceeds as confirmed.
+                if (DPUtility.CheckIfNeedUserConfirm(item, base.ServiceFactory, _guiClientManager, GuiManager, _appConfiguration, _logger))
                 {
                     _logger.Loging("QueryJobProcessor : Work Item need user confirm, Add into Pending Work Item list, Push the GUI Item to 'AwaitingUserConfirm'", LogLevel.TRACE);
-                    ((IDPWorkItemManager)base.ServiceFactory?.GetWorkItemManager())?.PendingWorkItem(item);
                 }
                 else
                 {

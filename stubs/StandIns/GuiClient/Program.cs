@@ -30,6 +30,7 @@ namespace Pritatro.StandIns.GuiClient
                     Program.Print($"callback WORKITEM items={items.Count} serverConnected={e.RMServerConnected}");
                     foreach (GuiStatusInfo item in items)
                     {
+                        Program.LastItemId = item.Id;
                         Program.Print("  " + Program.Describe(item));
                     }
                     break;
@@ -57,8 +58,8 @@ commands (one a line on stdin; end of input quits):
   ping [CLIENTID]            Ping (default: own session id)
   pingserver IP PORT [OTP] [AUTHMETHOD] [CPSPATH]   PingRMServer (- for an empty argument)
   pac                       QueryPACType                     (dp only from here on)
-  exec WORKID               ExectueJob
-  cancel WORKID             CancelJob
+  exec [WORKID]             ExectueJob (default: the item of the last callback)
+  cancel [WORKID]           CancelJob (default: the item of the last callback)
   confirm true|false        ConfirmationSettingChanged
   server                    GetRMServerStatus
   connected                 AskDpIfConnectedToServer
@@ -77,6 +78,11 @@ commands (one a line on stdin; end of input quits):
   quit                      EndSession and leave";
 
         static readonly object printLock = new object();
+
+        /// <summary>
+        /// The item of the last WORKITEM callback, taken by exec and cancel when no id is given.
+        /// </summary>
+        public static Guid LastItemId;
 
         public static void Print(string text)
         {
@@ -193,12 +199,14 @@ commands (one a line on stdin; end of input quits):
                     Print($"QueryPACType = {dp.QueryPACType()}");
                     break;
                 case "exec":
-                    dp.ExectueJob(Guid.Parse(arg));
-                    Print("ExectueJob done");
+                    Guid workId = arg == null ? LastItemId : Guid.Parse(arg);
+                    dp.ExectueJob(workId);
+                    Print($"ExectueJob {workId} done");
                     break;
                 case "cancel":
-                    dp.CancelJob(Guid.Parse(arg));
-                    Print("CancelJob done");
+                    Guid cancelId = arg == null ? LastItemId : Guid.Parse(arg);
+                    dp.CancelJob(cancelId);
+                    Print($"CancelJob {cancelId} done");
                     break;
                 case "confirm":
                     dp.ConfirmationSettingChanged(bool.Parse(arg), clientId);

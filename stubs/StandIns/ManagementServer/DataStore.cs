@@ -22,6 +22,9 @@ namespace StandIns.ManagementServer
     ///   files/&lt;uuid&gt;             raw bytes of a file the jobs name (PBA, archive, package, ...)
     ///   dpjobs/&lt;uuid&gt;.json       a device-programmer job: JobSummary fields
     ///   jpjobs/&lt;uuid&gt;.json       a job-processor job: JPJobSummary fields
+    /// Job files are JSON: enums by name or number, "$type" names a subclass such as APXCodeplug;
+    /// the job uuid is the file name, tasks without a uuid get a fixed one. A job-processor job's
+    /// inline Configuration becomes the file files/&lt;Configuration.Uuid&gt; when there is none.
     /// What the server writes:
     ///   results/log.txt          one line per result or refusal
     ///   results/&lt;job&gt;/state.json the job's state on the server (status, timestamp, lock, outcome)
@@ -30,8 +33,10 @@ namespace StandIns.ManagementServer
     ///   files/&lt;uuid&gt;             uploaded files too, so later jobs can name them
     ///   radios.txt               radios added by AutoAddDevice, one id per line
     /// A job file that is added or changed (new content) starts the job afresh (pending, new
-    /// timestamp) and raises the new-job event; "JobStatus": "OFF" in it cancels the job and deleting
-    /// it removes the job, both raising the stop event.
+    /// timestamp) and raises the new-job event (device programmer: RM_EVENT_JOB_ENTRY_UPDATE with the
+    /// summary, or the event a "ServerEvent" field names, with the uuid; job processor:
+    /// RM_EVENT_INSERT_JOB_ENTRY); "JobStatus": "OFF" in it cancels the job and deleting it removes
+    /// the job, both raising the stop event (RM_EVENT_JOB_ENTRY_DELETE / _REMOVE with the uuid).
     /// </summary>
     public class DataStore
     {

@@ -133,6 +133,7 @@ namespace Pritatro.Security.SamlTokenComponent
                     object result;
                     if (method.DeclaringType == typeof(T))
                     {
+                        TargetInvocationException broken = null;
                         lock (gate)
                         {
                             try
@@ -141,9 +142,16 @@ namespace Pritatro.Security.SamlTokenComponent
                             }
                             catch (TargetInvocationException e) when (e.InnerException is TimeoutException || (e.InnerException is CommunicationException && !(e.InnerException is FaultException)))
                             {
-                                ((ICommunicationObject)channel).Abort();
-                                throw;
+                                broken = e;
+                                result = null;
                             }
+                        }
+                        // Aborted outside the gate: Abort raises the channel's Closed and Faulted
+                        // handlers at once, and those may wait for a thread that waits for the gate.
+                        if (broken != null)
+                        {
+                            ((ICommunicationObject)channel).Abort();
+                            throw broken;
                         }
                     }
                     else
