@@ -21,13 +21,13 @@ namespace Pritatro.Common.GuiWcfService
             // provider with container resolution.
             Description.Behaviors.Add(new AutofacServiceBehavior(container));
 
-            // With no endpoint in the .config, the service listens on net.tcp on this machine only,
-            // at the port of appSettings "<service type name>.Port".
+            // With no endpoint in the .config, the service listens on net.tcp on the loopback address
+            // only, at the port of appSettings "<service type name>.Port".
             if (Description.Endpoints.Count == 0)
             {
                 Type contract = typeof(IGuiWcfContract).IsAssignableFrom(serviceType) ? typeof(IGuiWcfContract) : typeof(IExecutorGUIOperation);
                 string port = ConfigurationManager.AppSettings[serviceType.Name + ".Port"] ?? (contract == typeof(IGuiWcfContract) ? "8732" : "8733");
-                AddServiceEndpoint(contract, new NetTcpBinding(SecurityMode.None), "net.tcp://localhost:" + port + "/" + serviceType.Name);
+                AddServiceEndpoint(contract, new NetTcpBinding(SecurityMode.None), "net.tcp://127.0.0.1:" + port + "/" + serviceType.Name);
             }
         }
     }

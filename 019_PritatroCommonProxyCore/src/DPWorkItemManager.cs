@@ -580,7 +580,9 @@ namespace Pritatro.Common.ProxyCore
                     )
                 {
                     DeviceUniqueKey key = GetUniqueKey(item, ConnectionMethod.USB);
-                    if (_activeWorkDic.ContainsKey(key) && HasJobItem(_activeWorkDic[key]))
+                    // Items of the other connections are keyed on their device too, so the entry
+                    // found can be the item itself.
+                    if (_activeWorkDic.ContainsKey(key) && _activeWorkDic[key] != item && HasJobItem(_activeWorkDic[key]))
                     {
                         return true;
                     }

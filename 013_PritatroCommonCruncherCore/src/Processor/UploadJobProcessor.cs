@@ -191,11 +191,6 @@ namespace Pritatro.Common.CruncherCore.Processor
             isPushBack = false;
             try
             {
-                // seems retry immediately, server is busy, need sleep a while. The wait comes before
-                // the file is written: a reconnect meanwhile re-reads the cache folder and would take
-                // and delete a file whose item is still in the work list.
-                Thread.Sleep(60000);
-
                 var retryFolder = Path.Combine(EnvironmentHelper.CruncherFolder, "uploadRetryCruncherCacheFiles");
 
                 if (!Directory.Exists(retryFolder))
@@ -214,6 +209,14 @@ namespace Pritatro.Common.CruncherCore.Processor
 
                 SerializationHelper.ObjectToEncryptedFile(workItem, retryFilePath);
 
+                // seems retry immediately, server is busy, need sleep a while
+                Thread.Sleep(60000);
+                // A reconnect meanwhile re-reads the cache folder: it refuses the item (still in the
+                // work list) but deletes its file, so the file is written again.
+                if (!File.Exists(retryFilePath))
+                {
+                    SerializationHelper.ObjectToEncryptedFile(workItem, retryFilePath);
+                }
                 CacheUploadFileList.AddNewUploadCacheFileAndRemoveFromWorkList(retryFilePath, workItem,ServiceFactory);
 
             }

@@ -122,6 +122,7 @@ namespace Pritatro.Common.ProxyCore.Processor
                 _guiManager.UpdateGUIItemsStatus(Guid.Parse(CurrentProxyWorkItem.WorkID.WorkID), GuiStatusInfo.GuiState.DownloadingFiles, CurrentProxyWorkItem.ConnectionType, 0);
                 if (CurrentProxyWorkItem.ConnectionType == ConnectionMethod.Both_USB_BT ||
                     CurrentProxyWorkItem.ConnectionType == ConnectionMethod.USB ||
+                    CurrentProxyWorkItem.ConnectionType == ConnectionMethod.WiFi ||
                     CurrentProxyWorkItem.ConnectionType == ConnectionMethod.BT ||
                     CurrentProxyWorkItem.ConnectionType == ConnectionMethod.WirelessPointToPoint ||
                     IsDownloadToOffline)

@@ -183,11 +183,12 @@ namespace Pritatro.Common.ProxyCore.Service
 														radioList.Where(d => d.SerialNumber == r.JobSummary.SerialNumber).ToList().ForEach(x =>
 														{
 															//radio has no existing work, could indeed have a job. we need to lock the job at this time so others will not grab it
+															// The job must allow the link the radio is attached by (USB, WiFi, ...).
+															IDeviceBase radio = _deviceFactory.CreateRadioFromDeviceInfo(x);
 															if (r.JobSummary.SerialNumber == x.SerialNumber &&
-																ConfigUtilities.IsConnTypeCompatibleWithJob(ConnectionMethod.Usb, r.JobSummary.ConnectionMethod) &&
+																ConfigUtilities.IsConnTypeCompatibleWithJob(radio.ConnectionType, r.JobSummary.ConnectionMethod) &&
 																r.JobSummary.JobStatus != JobStatus.Expired)
 															{
-																IDeviceBase radio = _deviceFactory.CreateRadioFromDeviceInfo(x);
 																CreateWorkItemFromJobSummary(serverAccessor, radio.ConnectionType, r.JobSummary, radio, x);
 
 															}

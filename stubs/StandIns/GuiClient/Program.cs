@@ -52,8 +52,8 @@ namespace Pritatro.StandIns.GuiClient
     public static class Program
     {
         const string Help =
-@"usage: GuiClient.exe [dp|jp] [port]   (dp: device programmer, net.tcp://localhost:8732/GuiWcf;
-                                        jp: job processor, net.tcp://localhost:8733/JPGUIOperation)
+@"usage: GuiClient.exe [dp|jp] [port]   (dp: device programmer, net.tcp://127.0.0.1:8732/GuiWcf;
+                                        jp: job processor, net.tcp://127.0.0.1:8733/JPGUIOperation)
 commands (one a line on stdin; end of input quits):
   ping [CLIENTID]            Ping (default: own session id)
   pingserver IP PORT [OTP] [AUTHMETHOD] [CPSPATH]   PingRMServer (- for an empty argument)
@@ -112,7 +112,7 @@ commands (one a line on stdin; end of input quits):
                 return 2;
             }
             string port = args.Length > 1 ? args[1] : (jp ? "8733" : "8732");
-            string address = "net.tcp://localhost:" + port + (jp ? "/JPGUIOperation" : "/GuiWcf");
+            string address = "net.tcp://127.0.0.1:" + port + (jp ? "/JPGUIOperation" : "/GuiWcf");
 
             // Calls that reach the management server can take the service's own 60 s server timeout.
             var binding = new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = 16 * 1024 * 1024, SendTimeout = TimeSpan.FromMinutes(3) };
