@@ -239,6 +239,14 @@ namespace Pritatro.Common.RMServer
 		/// </summary>
 		private void ServiceClient_ClearConnection(object sender, EventArgs e)
 		{
+			// The channel raises Faulted and Closed while it holds its own lock, which a thread
+			// holding lock_ServerConnectEvent may be waiting for: the clean-up of an event runs on
+			// a pool thread.
+			if (sender != null)
+			{
+				ThreadPool.QueueUserWorkItem(state => ServiceClient_ClearConnection(null, e));
+				return;
+			}
 			lock (lock_ServerConnectEvent)
 			{
 				try
