@@ -13,11 +13,12 @@ namespace PritatroRMExecutor.Tests
         private readonly Process _process;
         private readonly StringWriter _output = new StringWriter();
 
-        public ProgramRunner(string project, string exe, string arguments)
+        /// <param name="folder">The folder of the exe, also its working folder.</param>
+        public ProgramRunner(string folder, string exe, string arguments)
         {
             var info = new ProcessStartInfo("mono", exe + " " + arguments)
             {
-                WorkingDirectory = OutputFolder(project),
+                WorkingDirectory = folder,
                 UseShellExecute = false,
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,

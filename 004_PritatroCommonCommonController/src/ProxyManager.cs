@@ -212,8 +212,7 @@ namespace Pritatro.Common.CommonController
         }
 
         /// <summary>
-        /// Upload retry cache files for the proxy live under the proxy folder, separate from the
-        /// cruncher's folder used in GetCacheFileName.
+        /// Upload retry cache files for the proxy live under the proxy folder.
         /// </summary>
         internal override string GetUploadRetryCacheFolderPath()
         {
@@ -233,22 +232,22 @@ namespace Pritatro.Common.CommonController
         }
 
         /// <summary>
-        /// Builds the path "&lt;cruncher
-        /// folder&gt;/uploadRetryCruncherCacheFiles/&lt;jobUuId&gt;.ccp", creating the folder when
-        /// it does not exist yet.
+        /// Builds the path "&lt;proxy
+        /// folder&gt;/uploadRetryProxyCacheFiles/&lt;jobUuId&gt;.pcp", where RecoverUploadCacheFile
+        /// reads it back, creating the folder when it does not exist yet.
         /// </summary>
         protected override string GetCacheFileName(string jobUuId)
         {
             string cacheFolderPath = string.Empty;
    
-            cacheFolderPath = Path.Combine(EnvironmentHelper.CruncherFolder, "uploadRetryCruncherCacheFiles");          
+            cacheFolderPath = GetUploadRetryCacheFolderPath();
 
             if (!Directory.Exists(cacheFolderPath))
             {
                 Directory.CreateDirectory(cacheFolderPath);
             }
 
-            return Path.Combine(cacheFolderPath, jobUuId + ".ccp");                    
+            return Path.Combine(cacheFolderPath, jobUuId + ".pcp");                    
         }
 
         /// <summary>
@@ -757,24 +756,14 @@ namespace Pritatro.Common.CommonController
 
 
         /// <summary>
-        /// Every queued proxy work item with the detached radio's serial number is removed; errors
-        /// go to the trace log and are not rethrown.
+        /// Every queued proxy work item with the detached radio's serial number is ended as lost;
+        /// errors go to the trace log and are not rethrown.
         /// </summary>
         internal void OnDeviceDetached(DeviceInfo devInfo)
         {
             try
             {
-                List<IWorkObject> listWorkItems = _dpWorkItemManager.GetWorkItemListToDispatcher();
-                foreach (IWorkObject dpWo in listWorkItems)
-                {
-                    if (dpWo is ProxyWorkObject)
-                    {
-                        if ((dpWo as ProxyWorkObject).DevInfo.SerialNumber == devInfo.SerialNumber)
-                        {
-                            _dpWorkItemManager.RemoveWorkItem(dpWo);
-                        }
-                    }
-                }
+                _dpWorkItemManager.AbortQueuedWorkItemsOfDevice(devInfo.SerialNumber);
             }
             catch
             {
