@@ -78,6 +78,31 @@ namespace PritatroRMExecutor.Tests
             _process.StandardInput.WriteLine();
         }
 
+        /// <summary>
+        /// Writes a line to the program's input and returns the first output line after it that
+        /// contains answer (null when none comes in time).
+        /// </summary>
+        public string Ask(string line, string answer, int timeoutSeconds)
+        {
+            int before = Output.Length;
+            _process.StandardInput.WriteLine(line);
+            _process.StandardInput.Flush();
+            var end = DateTime.UtcNow.AddSeconds(timeoutSeconds);
+            do
+            {
+                foreach (var outputLine in Output.Substring(before).Split('\n'))
+                {
+                    if (outputLine.Contains(answer))
+                    {
+                        return outputLine.TrimEnd('\r');
+                    }
+                }
+                Thread.Sleep(100);
+            }
+            while (DateTime.UtcNow < end);
+            return null;
+        }
+
         public void Dispose()
         {
             if (!_process.HasExited)

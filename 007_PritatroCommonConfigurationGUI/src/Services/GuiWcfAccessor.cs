@@ -199,7 +199,8 @@ namespace Pritatro.Common.ConfigurationGUI.Services
             {
                 if (communicationObject.State == CommunicationState.Opened)
                 {
-                    communicationObject.Close();
+                    // Mono's duplex channels do not finish a close: a short wait, then abort.
+                    communicationObject.Close(TimeSpan.FromSeconds(2));
                     return;
                 }
             }

@@ -20,6 +20,14 @@ namespace StandIns.ManagementServer
     ///   groups.json              [{"Uuid": "...", "Name": "..."}]
     ///   presharedkeys.json       {"name": "key", ...}            (optional)
     ///   files/&lt;uuid&gt;             raw bytes of a file the jobs name (PBA, archive, package, ...)
+    ///   files/&lt;uuid&gt;.pba         a device-programmer job's codeplug file (its PbaFileUuid) as a user
+    ///                            writes it: a PbaObject JSON document, e.g. {"CodeplugData": {"CPVersion":
+    ///                            "CP2", "Content": "&lt;base64&gt;"}} or {"UpdateData": {"FirmwareVersion":
+    ///                            "R02.05.00"}}, or the raw codeplug bytes. The program takes that file
+    ///                            only as the .xpba container of 027 CombineTool (4-byte length, the PBA,
+    ///                            a binary-formatted DeviceInfo), so the server wraps it into files/&lt;uuid&gt;
+    ///                            (with an empty DeviceInfo) when it is asked for &lt;uuid&gt; and the .pba
+    ///                            is newer than files/&lt;uuid&gt;.
     ///   dpjobs/&lt;uuid&gt;.json       a device-programmer job: JobSummary fields
     ///   jpjobs/&lt;uuid&gt;.json       a job-processor job: JPJobSummary fields
     /// Job files are JSON: enums by name or number, "$type" names a subclass such as APXCodeplug;
@@ -756,6 +764,23 @@ namespace StandIns.ManagementServer
         }
 
         /// <summary>
+        /// The path of the file to serve as uuid: first wraps files/&lt;uuid&gt;.pba into files/&lt;uuid&gt;
+        /// when it is newer.
+        /// </summary>
+        private string ServedPath(Guid uuid)
+        {
+            string path = FilePath(uuid);
+            string pba = path + ".pba";
+            if (File.Exists(pba) && (!File.Exists(path) || File.GetLastWriteTimeUtc(pba) > File.GetLastWriteTimeUtc(path)))
+            {
+                var info = new Pritatro.Common.Communication.CommonUtil.DeviceInfo { ConnectionInfo = new Pritatro.Common.Communication.CommonUtil.ConnectionInfo() };
+                File.WriteAllBytes(path, Pritatro.Common.CommonLib.CombineTool.Encode(pba, (int)new FileInfo(pba).Length, info));
+                Log.Console("files/" + uuid + ".pba wrapped into files/" + uuid);
+            }
+            return path;
+        }
+
+        /// <summary>
         /// Null when the folder has no such file. Files keep their content under one uuid, except
         /// configurations, which a user may change: only those get a CacheCode, which follows the
         /// content (the program's download cache matches it, and asks for none for other files).
@@ -764,7 +789,7 @@ namespace StandIns.ManagementServer
         {
             lock (sync)
             {
-                string path = FilePath(uuid);
+                string path = ServedPath(uuid);
                 if (!File.Exists(path))
                 {
                     Log.Result(who, "GetFile", Guid.Empty, "REFUSED: no file " + uuid + " in files/");
@@ -786,7 +811,11 @@ namespace StandIns.ManagementServer
         /// </summary>
         public byte[] GetFileContent(string who, Guid uuid, int offset, int count)
         {
-            string path = FilePath(uuid);
+            string path;
+            lock (sync)
+            {
+                path = ServedPath(uuid);
+            }
             if (!File.Exists(path) || offset < 0 || count < 0)
             {
                 Log.Result(who, "GetFileContentEnhancement", Guid.Empty, "REFUSED: no file " + uuid + " in files/ (or bad offset " + offset + "/" + count + ")");
