@@ -268,6 +268,14 @@ namespace Pritatro.Common.CommonController
                 }
             }
 
+            if (ConfigUtilities.IsConnectionTypeSupported(ConnectionMethod.OTAP))
+            {
+                if ((pollingCounter == 0) || (pollingCounter % Globals.WirelessPollingInterval == 0))
+                {
+                    connectionMethod |= (int)ConnectionMethod.OTAP;
+                }
+            }
+
             if (ConfigUtilities.IsConnectionTypeSupported(ConnectionMethod.ETHERNET))
             {
                 if ((pollingCounter == 0) || (pollingCounter % Globals.WiredPollingInterval == 0))
@@ -625,7 +633,7 @@ namespace Pritatro.Common.CommonController
 
         /// <summary>
         /// For each job, locally attached transports (USB, Wi-Fi, and Bluetooth for SRO jobs) are
-        /// tried first in that order; when one yields a work item the job is done, otherwise UHF
+        /// tried first in that order; when one yields a work item the job is done, otherwise over the air, UHF
         /// Bluetooth and Ethernet are tried.
         /// </summary>
         private void HandleJobSummaryListFromServer(List<JobSummary> jobSummaryList)
@@ -713,8 +721,8 @@ namespace Pritatro.Common.CommonController
                     }
 
 
-                    // A job that got a work item here skips the UHF Bluetooth and Ethernet checks
-                    // below, so one job never gets two work items.
+                    // A job that got a work item here skips the over-the-air, UHF Bluetooth and
+                    // Ethernet checks below, so one job never gets two work items.
                     if (isWorkItemCreatedForDevice)
                     {
                         continue;
@@ -731,6 +739,18 @@ namespace Pritatro.Common.CommonController
                             // deviceInfo here may be left over from the local transport search for
                             // this or an earlier job, or null.
                             _dpWorkItemFactory.CreateWorkItemFromJobSummary(_dpServerAccessor, ConnectionMethod.UHFBluetooth, job, radio, deviceInfo);
+                        }
+                    }
+                }
+
+                if (ConfigUtilities.IsConnTypeCompatibleWithJob(ConnectionMethod.OTAP, job.ConnectionMethod))
+                {
+                    if (ConfigUtilities.IsConnectionTypeSupported(ConnectionMethod.OTAP))
+                    {
+                        radio = _deviceFactory.CreateRadioFromJobSummary(ConnectionMethod.OTAP, job);
+                        if (radio != null)
+                        {
+                            _dpWorkItemFactory.CreateWorkItemFromJobSummary(_dpServerAccessor, ConnectionMethod.OTAP, job, radio, null);
                         }
                     }
                 }
