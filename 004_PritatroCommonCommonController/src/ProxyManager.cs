@@ -633,8 +633,8 @@ namespace Pritatro.Common.CommonController
 
         /// <summary>
         /// For each job, locally attached transports (USB, Wi-Fi, and Bluetooth for SRO jobs) are
-        /// tried first in that order; when one yields a work item the job is done, otherwise over the air, UHF
-        /// Bluetooth and Ethernet are tried.
+        /// tried first in that order; when one yields a work item the job is done, otherwise over
+        /// the air, UHF Bluetooth and Ethernet are tried.
         /// </summary>
         private void HandleJobSummaryListFromServer(List<JobSummary> jobSummaryList)
         {
