@@ -536,7 +536,12 @@ namespace Pritatro.Common.ProxyCore.FWDL
                                 if (item.FwdlRadioDeviceInfo == null && gdsProxyWorkObj.DevInfo != null)
                                 {
                                     item.FwdlRadioDeviceInfo = gdsProxyWorkObj.DevInfo.CloneDevInfo(gdsProxyWorkObj.DevInfo);
-
+                                }
+                                // Any other failure (no work item, an archive without a codeplug, a
+                                // failed report) ends the radio's codeplug step too, instead of
+                                // retrying it on every pass with the radio marked as in session.
+                                if (item.FwdlRadioDeviceInfo != null)
+                                {
                                     // remove from CodeplugJobList
                                     RemoveXcmpQueueItemFromCodeplugJobList(item);
 
@@ -550,9 +555,9 @@ namespace Pritatro.Common.ProxyCore.FWDL
                                     AddXcmpQueueItemForCancelFirmwareDownloadToXcmpJobList(item);
 
                                     // radio is denoted as failed. Make sure user is notified of error so they can investigate
-                                    if (gdsProxyWorkObj != null)
+                                    if (GdsJobsQueue.GetProxyWorkItemByRadioSerialNumber(item.FwdlRadioDeviceInfo.SerialNumber) != null)
                                     {
-                                        _gdsJobListManager.RadioJobFailed(gdsProxyWorkObj.DevInfo.SerialNumber,
+                                        _gdsJobListManager.RadioJobFailed(item.FwdlRadioDeviceInfo.SerialNumber,
                                             CommonErrorCode.ERROR_RADIO_SESSION_OPEN_FAIL);
                                     }
 
@@ -580,6 +585,12 @@ namespace Pritatro.Common.ProxyCore.FWDL
                                 if (codeplugItemIndex >= 0)
                                 {
                                     codeplugJobProcessList[codeplugItemIndex].LastCodeplugWriteAttempt = System.DateTime.Now;
+                                }
+                                // The live item too, so the retry waits the delay like the XCMP pass.
+                                codeplugItemIndex = FindXcmpQueueItemInCodeplugJobList(item);
+                                if (codeplugItemIndex >= 0)
+                                {
+                                    CodeplugJobList[codeplugItemIndex].LastCodeplugWriteAttempt = System.DateTime.Now;
                                 }
                             }
                         }

@@ -185,6 +185,9 @@ namespace Pritatro.Common.ProxyCore.FWDL
         {
             PnRadioListThread = new Thread(ProcessPNList);
             PnRadioListThread.Name = "PnRadioListThread";
+            // Nothing stops this thread (ASTRO_FWDL_Manager has no Stop), so it must not keep the
+            // process alive when the host stops.
+            PnRadioListThread.IsBackground = true;
 
             try
             {

@@ -1310,7 +1310,9 @@ namespace Pritatro.Common.ProxyCore.FWDL
                 updateData = new UpdateDPJobData(ConnectionMethod.Ota)
                 {
                     JobUuid = workObj.DevInfo.GdgJobRadioStatusInfo.ServerJobGuid,
-                    TimeStamp = workObj.DevInfo.GdgJobRadioStatusInfo.ServerJobTimeStamp,
+                    // The work object's stamp: the executor marks the upgrade task done after the
+                    // hand-over, which gives the server job a newer stamp than the one copied then.
+                    TimeStamp = workObj.TimeStamp ?? workObj.DevInfo.GdgJobRadioStatusInfo.ServerJobTimeStamp,
 
                 };
                 // A failed radio is reported as an error instead of progress, and no further steps
@@ -1373,6 +1375,7 @@ namespace Pritatro.Common.ProxyCore.FWDL
                     _logger.Loging(String.Format("FWDL: Attempting to update download progress on server for Radio S/N: {0} ID: {1}", devInfo.SerialNumber, devInfo.RadioID), LogLevel.INFO);
                     updateResult = (_dpJobService as IDPJobService).UpdateFWDLWithRadioProgressAsync(devInfo.SerialNumber, updateData);
                     devInfo.GdgJobRadioStatusInfo.ServerJobTimeStamp = updateResult.Timestamp;
+                    workObj.TimeStamp = updateResult.Timestamp;
                     // If the server canceled a transferred radio, it is treated as completed
                     // locally, so it is queued for the codeplug step below.
                     if (updateResult.JobStatus == JobStatus.Canceled && devInfo.GdgJobRadioStatusInfo.RadioJobState == GdgJobRadioState.FWDLTransferred)
@@ -1423,7 +1426,7 @@ namespace Pritatro.Common.ProxyCore.FWDL
             //remove the FileObj from the cache
             CacheUploadFileList.RemoveUploadCacheFile(cacheJobFilePath);
 
-            if (item.HavePBA && item.PbaFileInfo.Exists)
+            if (item.HavePBA && File.Exists(item.PbaFileInfo.FullName))
             {
                 //Delete BBF file if it was transferred with PBA file
                 try
