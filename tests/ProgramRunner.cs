@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -12,9 +13,11 @@ namespace PritatroRMExecutor.Tests
     {
         private readonly Process _process;
         private readonly StringWriter _output = new StringWriter();
+        private bool _disposed;
 
         /// <param name="folder">The folder of the exe, also its working folder.</param>
-        public ProgramRunner(string folder, string exe, string arguments)
+        /// <param name="variables">Environment variables to set for the program, if any.</param>
+        public ProgramRunner(string folder, string exe, string arguments, IDictionary<string, string> variables = null)
         {
             var info = new ProcessStartInfo("mono", exe + " " + arguments)
             {
@@ -25,12 +28,18 @@ namespace PritatroRMExecutor.Tests
                 RedirectStandardError = true
             };
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            foreach (var variable in variables ?? new Dictionary<string, string>())
+            {
+                info.EnvironmentVariables[variable.Key] = variable.Value;
+            }
             _process = Process.Start(info);
             _process.OutputDataReceived += (s, e) => Append(e.Data);
             _process.ErrorDataReceived += (s, e) => Append(e.Data);
             _process.BeginOutputReadLine();
             _process.BeginErrorReadLine();
         }
+
+        public bool HasExited => _disposed || _process.HasExited;
 
         public string Output
         {
@@ -80,7 +89,7 @@ namespace PritatroRMExecutor.Tests
 
         /// <summary>
         /// Writes a line to the program's input and returns the first output line after it that
-        /// contains answer (null when none comes in time).
+        /// contains answer; throws when none comes in time.
         /// </summary>
         public string Ask(string line, string answer, int timeoutSeconds)
         {
@@ -100,11 +109,19 @@ namespace PritatroRMExecutor.Tests
                 Thread.Sleep(100);
             }
             while (DateTime.UtcNow < end);
-            return null;
+            throw new TimeoutException("No answer '" + answer + "' to '" + line + "': " + Output.Substring(before));
         }
 
+        /// <summary>
+        /// Kills the program if it still runs; a second call does nothing.
+        /// </summary>
         public void Dispose()
         {
+            if (_disposed)
+            {
+                return;
+            }
+            _disposed = true;
             if (!_process.HasExited)
             {
                 _process.Kill();

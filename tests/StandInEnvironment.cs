@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+using System.Xml.Linq;
 
 namespace PritatroRMExecutor.Tests
 {
@@ -14,6 +15,7 @@ namespace PritatroRMExecutor.Tests
     internal sealed class StandInEnvironment : IDisposable
     {
         private readonly List<ProgramRunner> _programs = new List<ProgramRunner>();
+        private string _hostArguments;
 
         public StandInEnvironment()
         {
@@ -30,6 +32,11 @@ namespace PritatroRMExecutor.Tests
         public string ServerData { get; }
         public string ProgramFolder { get; }
         public string RadioFolder { get; }
+
+        /// <summary>
+        /// Environment variables for the hosts started from now on (and the programs they start).
+        /// </summary>
+        public Dictionary<string, string> HostVariables { get; } = new Dictionary<string, string>();
 
         public ProgramRunner Server { get; private set; }
         public ProgramRunner Host { get; private set; }
@@ -65,12 +72,61 @@ namespace PritatroRMExecutor.Tests
             {
                 Directory.Delete(HostFolder(executor), true);
             }
-            Host = Start(new ProgramRunner(ProgramFolder, "PritatroRMExecutor.exe", "/console /Executor=" + executor + " " + arguments));
+            if (UserSettings.Count > 0)
+            {
+                WriteUserConfig(HostFolder(executor));
+            }
+            _hostArguments = "/console /Executor=" + executor + " " + arguments;
+            Host = Start(new ProgramRunner(ProgramFolder, "PritatroRMExecutor.exe", _hostArguments, HostVariables));
             if (!Host.WaitForOutput("Connect to Job Server is successful!", 90))
             {
                 throw new InvalidOperationException("The host did not connect: " + Host.Output);
             }
             return Host;
+        }
+
+        /// <summary>
+        /// Stops the host with Enter (unless it has ended already), runs whileStopped, and starts
+        /// the host again with the same arguments, keeping its folder (settings, storage, caches);
+        /// waits until it is connected.
+        /// </summary>
+        public ProgramRunner RestartHost(Action whileStopped = null)
+        {
+            if (!Host.HasExited)
+            {
+                Host.Enter();
+                Host.WaitForExit(120);
+            }
+            whileStopped?.Invoke();
+            Host = Start(new ProgramRunner(ProgramFolder, "PritatroRMExecutor.exe", _hostArguments, HostVariables));
+            if (!Host.WaitForOutput("Connect to Job Server is successful!", 90))
+            {
+                throw new InvalidOperationException("The host did not connect: " + Host.Output);
+            }
+            return Host;
+        }
+
+        /// <summary>
+        /// Settings that StartHost writes into the host's fresh user.config (setting name → value),
+        /// as a user sets them before starting the program.
+        /// </summary>
+        public Dictionary<string, string> UserSettings { get; } = new Dictionary<string, string>();
+
+        public string GatewayData => Path.Combine(Root, "gateways");
+
+        /// <summary>
+        /// Starts the firmware-download gateways (GDG, PM, PN) on their default ports, keeping their
+        /// data in GatewayData; their radios are those of RadioFolder.
+        /// </summary>
+        public ProgramRunner StartGateways()
+        {
+            var gateways = Start(new ProgramRunner(ProgramRunner.OutputFolder("stubs/StandIns/Gateways"), "Gateways.exe",
+                "\"" + GatewayData + "\" \"" + RadioFolder + "\""));
+            if (!gateways.WaitForOutput("Gateways started", 60))
+            {
+                throw new InvalidOperationException("The gateways did not start: " + gateways.Output);
+            }
+            return gateways;
         }
 
         public ProgramRunner StartGuiClient(string host)
@@ -146,6 +202,18 @@ namespace PritatroRMExecutor.Tests
         {
             _programs.Add(program);
             return program;
+        }
+
+        private void WriteUserConfig(string folder)
+        {
+            var settings = new XElement("Pritatro.Common.ExecutorService.Properties.Settings");
+            foreach (var setting in UserSettings)
+            {
+                settings.Add(new XElement("setting", new XAttribute("name", setting.Key), new XAttribute("serializeAs", "String"),
+                    new XElement("value", setting.Value)));
+            }
+            Directory.CreateDirectory(folder);
+            new XDocument(new XElement("configuration", new XElement("userSettings", settings))).Save(Path.Combine(folder, "user.config"));
         }
 
         private static void CopyFolder(string source, string target)

@@ -745,7 +745,8 @@ namespace Pritatro.Common.CommonController
 
                 if (ConfigUtilities.IsConnTypeCompatibleWithJob(ConnectionMethod.OTAP, job.ConnectionMethod))
                 {
-                    if (ConfigUtilities.IsConnectionTypeSupported(ConnectionMethod.OTAP))
+                    if (ConfigUtilities.IsConnectionTypeSupported(ConnectionMethod.OTAP) &&
+                        !_dpWorkItemManager.HasWorkItemForDevice(DPWorkItemManager.GetUniqueKey(ConnectionMethod.OTAP, job.DeviceID)))
                     {
                         radio = _deviceFactory.CreateRadioFromJobSummary(ConnectionMethod.OTAP, job);
                         if (radio != null)

@@ -220,6 +220,7 @@ namespace Pritatro.Common.RMServer
 		{
 			lock (lock_ServerConnectEvent)
 			{
+				KeepChannel();
 				return rmClient.Methods.ListOTAPKeyKettle();
 			}
 		}
@@ -228,7 +229,21 @@ namespace Pritatro.Common.RMServer
 		{
 			lock (lock_ServerConnectEvent)
 			{
+				KeepChannel();
 				return rmClient.Methods.ListPreSharedKeyKettle();
+			}
+		}
+
+		/// <summary>
+		/// Another caller may have replaced the main channel (closing this RMClient) or reopened
+		/// it after a failed reconnect left rmClient null, while the monitor finds the server
+		/// available and does not reconnect: the current main channel is taken here.
+		/// </summary>
+		private void KeepChannel()
+		{
+			if (!IsChannelAvailable() && !Connect2JobServer())
+			{
+				throw new CommunicationException("No channel to the job server");
 			}
 		}
 
@@ -244,7 +259,18 @@ namespace Pritatro.Common.RMServer
 			// a pool thread.
 			if (sender != null)
 			{
-				ThreadPool.QueueUserWorkItem(state => ServiceClient_ClearConnection(null, e));
+				ThreadPool.QueueUserWorkItem(state =>
+				{
+					lock (lock_ServerConnectEvent)
+					{
+						// A late event of a channel that has been replaced meanwhile leaves the
+						// new one, which is open, alone.
+						if (rmClient != null && (rmClient.Methods == null || ((ICommunicationObject)rmClient.Methods).State != CommunicationState.Opened))
+						{
+							ServiceClient_ClearConnection(null, e);
+						}
+					}
+				});
 				return;
 			}
 			lock (lock_ServerConnectEvent)
@@ -256,9 +282,14 @@ namespace Pritatro.Common.RMServer
 
 					if (rmClient != null)
 					{
-						((ICommunicationObject)rmClient.Methods).Faulted -= ServiceClient_ClearConnection;
-						((ICommunicationObject)rmClient.Methods).Closed -= ServiceClient_ClearConnection;
+						// Methods is null when another caller has closed this client already.
+						if (rmClient.Methods != null)
+						{
+							((ICommunicationObject)rmClient.Methods).Faulted -= ServiceClient_ClearConnection;
+							((ICommunicationObject)rmClient.Methods).Closed -= ServiceClient_ClearConnection;
+						}
 						rmServer.CloseChannel(rmClient);
+						rmClient = null;
 						Globals.ServerConnectionMonitorEvent.Set();
 					}
 				}

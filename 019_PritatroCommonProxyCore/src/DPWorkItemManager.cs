@@ -1034,9 +1034,11 @@ namespace Pritatro.Common.ProxyCore
                         readyItem.WorkListItemStatus = WorkListItemStatus.READY;
                         _dispatchingWorkList.Add(readyItem);
                         _activeWorkDic.Add(key, readyItem);
-                        // Clears the promoted item from _bufferWorkDic and, because ReadyToWork is
-                        // set, from _bufferReadyWorkList. It stays only in active and dispatch.
+                        // Clears the promoted item from _bufferWorkDic and _bufferReadyWorkList (the
+                        // buffer clean-up covers the USB-kind connections only). It stays only in
+                        // active and dispatch.
                         CleanItemsFromBuffer(readyItem);
+                        _bufferReadyWorkList.Remove(readyItem);
                     }
                 }
             }

@@ -624,14 +624,19 @@ namespace Pritatro.Common.ProxyCore
             
             if (jobWorkObject != null)
             {
-                // The work object exists only once the job was locked on the server: hand it back.
-                try
+                // The work object exists only once the job was locked on the server: hand it back,
+                // unless the download processor reported the failure (ErrorCode): its EndWork has
+                // unlocked the job already.
+                if (jobWorkObject.ErrorCode == CommonErrorCode.Success)
                 {
-                    _serverAccessor.UnlockJob(new ExecutorJobBase { JobUuid = new Guid(jobWorkObject.JobUuid), TimeStamp = jobWorkObject.TimeStamp });
-                }
-                catch (Exception unlockEx)
-                {
-                    _logger.Loging(string.Format(CultureInfo.InvariantCulture, "[OfflineJob] Failed to unlock job '{0}'. ", jobWorkObject.JobUuid) + unlockEx.Message, LogLevel.ERROR);
+                    try
+                    {
+                        _serverAccessor.UnlockJob(new ExecutorJobBase { JobUuid = new Guid(jobWorkObject.JobUuid), TimeStamp = jobWorkObject.TimeStamp });
+                    }
+                    catch (Exception unlockEx)
+                    {
+                        _logger.Loging(string.Format(CultureInfo.InvariantCulture, "[OfflineJob] Failed to unlock job '{0}'. ", jobWorkObject.JobUuid) + unlockEx.Message, LogLevel.ERROR);
+                    }
                 }
 
                 _guiManager.UpdateGUIItemsStatus(Guid.Parse(jobWorkObject.WorkID.WorkID), GuiState.DownloadFailed,

@@ -125,6 +125,13 @@ namespace Pritatro.Common.ProxyCore.Processor
             {
                 if (CurrentProxyWorkItem.ConnectionType == ConnectionMethod.OTAP)
                 {
+                    // A firmware upgrade over IP_IP_BBF was handed to the firmware download; its
+                    // progress reports end the job on the server (the finally block ends the item).
+                    if (CurrentProxyWorkItem.DevInfo?.ConnectionInfo != null && CurrentProxyWorkItem.DevInfo.ConnectionInfo.OtapConnectionType == OTAPConnectionType.IP_IP_BBF &&
+                        CurrentProxyWorkItem.Task?.TasksList != null && CurrentProxyWorkItem.Task.TasksList[0].TaskOpType == TaskOpType.Upgrade)
+                    {
+                        return;
+                    }
                     if (CurrentProxyWorkItem.DevInfo?.ConnectionInfo != null && CurrentProxyWorkItem.DevInfo.ConnectionInfo.OtapConnectionType == OTAPConnectionType.Wide_Area_SU)
                     {
                         // Only the first task is checked. A successful wide-area OTAP firmware

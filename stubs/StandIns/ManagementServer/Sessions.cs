@@ -22,6 +22,14 @@ namespace StandIns.ManagementServer
         public IServerCallback Callback;
         public ICommunicationObject Channel;
 
+        /// <summary>
+        /// Events waiting for the callback channel, which carries one at a time: Mono opens it on
+        /// the first call, and a second call made meanwhile fails ("not at created state") and
+        /// loses both the event and the session.
+        /// </summary>
+        public readonly Queue<ClientEventInfo> Pending = new Queue<ClientEventInfo>();
+        public bool Sending;
+
         public bool IsJobProcessor
         {
             get { return Info is JPInfo || (Info != null && Info.ClientType == ClientType.JP); }
@@ -108,8 +116,8 @@ namespace StandIns.ManagementServer
 
         /// <summary>
         /// Sends one event to the main channel of every device programmer (forJobProcessor false)
-        /// or job processor (true), each on its own thread so a dead client cannot hold up the
-        /// others.
+        /// or job processor (true): queued per session and sent in order by one thread of that
+        /// session, so a dead client cannot hold up the others.
         /// </summary>
         public static void Raise(bool forJobProcessor, ClientEventType type, object args, string what)
         {
@@ -130,18 +138,48 @@ namespace StandIns.ManagementServer
                     EventEntries = new List<EventEntry> { new EventEntry { EventType = type, EventArgs = args } }
                 };
                 var session = target;
-                new Thread(() =>
+                lock (session.Pending)
                 {
-                    try
+                    session.Pending.Enqueue(info);
+                    if (session.Sending)
                     {
-                        session.Callback.OnServerEvent(info);
+                        continue;
                     }
-                    catch (Exception e)
+                    session.Sending = true;
+                }
+                new Thread(() => Send(session)) { IsBackground = true }.Start();
+            }
+        }
+
+        private static void Send(Session session)
+        {
+            while (true)
+            {
+                ClientEventInfo info;
+                lock (session.Pending)
+                {
+                    if (session.Pending.Count == 0)
                     {
-                        Log.Console("event to " + session.Name + " failed: " + e.Message);
-                        Remove(session, "lost");
+                        session.Sending = false;
+                        return;
                     }
-                }) { IsBackground = true }.Start();
+                    info = session.Pending.Dequeue();
+                }
+                try
+                {
+                    session.Callback.OnServerEvent(info);
+                }
+                catch (Exception e)
+                {
+                    Log.Console("event to " + session.Name + " failed: " + e.Message);
+                    Remove(session, "lost");
+                    lock (session.Pending)
+                    {
+                        session.Pending.Clear();
+                        session.Sending = false;
+                    }
+                    return;
+                }
             }
         }
     }

@@ -375,6 +375,11 @@ namespace Pritatro.Common.Communication.Service
             {
                 throw new CommonException(CommonErrorCode.CMNT_WRITE_FAILED, "The archive holds no codeplug");
             }
+            // A radio that already holds this codeplug has nothing to write and says so.
+            if ((session.Codeplug ?? session.Radio.Codeplug).SequenceEqual(pba.CodeplugData.Content))
+            {
+                throw new CommonException(CommonErrorCode.WRITE_RADIO_IDENTICAL, "The radio holds this codeplug already");
+            }
             Progress(0, ProgressStatus.Started);
             session.Codeplug = pba.CodeplugData.Content;
             if (!string.IsNullOrEmpty(pba.CodeplugData.CPVersion))

@@ -10,7 +10,8 @@
 //   RadioBBFSuiteVersion, PendingBBFSuiteVersion, DownloadPercent, FriendlyName, DeploySeconds (how
 //   long the radio takes to take over what a session wrote, when the session closes; default 0).
 // The stand-in writes back Codeplug/CodeplugFile, CodeplugVersion, FirmwareVersion, PasswordState,
-// PasswordResetTime, FwdlTalkgroup, PendingBBFSuiteVersion, ProcessorType and LastSession.
+// PasswordResetTime, FwdlTalkgroup, PendingBBFSuiteVersion, ProcessorType and LastSession. A write
+// of the codeplug that the radio holds already is answered WRITE_RADIO_IDENTICAL and changes nothing.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
