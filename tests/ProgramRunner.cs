@@ -125,6 +125,7 @@ namespace PritatroRMExecutor.Tests
             if (!_process.HasExited)
             {
                 _process.Kill();
+                _process.WaitForExit(10000);
             }
             _process.Dispose();
         }
