@@ -76,40 +76,51 @@ namespace Pritatro.DPCommon.CommonUtility
     /// </summary>
     internal static class Crypt
     {
-        internal static byte[] Encrypt(byte[] plain, byte[] key)
+        internal static Stream EncryptStream(Stream inner, byte[] key)
         {
             using (var aes = Aes.Create())
             {
                 aes.Key = key;
                 aes.GenerateIV();
-                using (var output = new MemoryStream())
-                {
-                    output.Write(aes.IV, 0, aes.IV.Length);
-                    using (var crypto = new CryptoStream(output, aes.CreateEncryptor(), CryptoStreamMode.Write))
-                    {
-                        crypto.Write(plain, 0, plain.Length);
-                    }
-                    return output.ToArray();
-                }
+                inner.Write(aes.IV, 0, aes.IV.Length);
+                return new CryptoStream(inner, aes.CreateEncryptor(), CryptoStreamMode.Write);
             }
         }
 
-        internal static byte[] Decrypt(byte[] data, byte[] key)
+        internal static Stream DecryptStream(Stream inner, byte[] key)
         {
             using (var aes = Aes.Create())
             {
                 aes.Key = key;
                 var iv = new byte[aes.BlockSize / 8];
-                System.Array.Copy(data, iv, iv.Length);
-                aes.IV = iv;
-                using (var output = new MemoryStream())
+                if (inner.Read(iv, 0, iv.Length) != iv.Length)
                 {
-                    using (var crypto = new CryptoStream(output, aes.CreateDecryptor(), CryptoStreamMode.Write))
-                    {
-                        crypto.Write(data, iv.Length, data.Length - iv.Length);
-                    }
-                    return output.ToArray();
+                    throw new InvalidDataException("The encrypted data is truncated.");
                 }
+                aes.IV = iv;
+                return new CryptoStream(inner, aes.CreateDecryptor(), CryptoStreamMode.Read);
+            }
+        }
+
+        internal static byte[] Encrypt(byte[] plain, byte[] key)
+        {
+            using (var output = new MemoryStream())
+            {
+                using (var crypto = EncryptStream(output, key))
+                {
+                    crypto.Write(plain, 0, plain.Length);
+                }
+                return output.ToArray();
+            }
+        }
+
+        internal static byte[] Decrypt(byte[] data, byte[] key)
+        {
+            using (var crypto = DecryptStream(new MemoryStream(data), key))
+            using (var output = new MemoryStream())
+            {
+                crypto.CopyTo(output);
+                return output.ToArray();
             }
         }
 
