@@ -21,14 +21,22 @@ namespace Pritatro.Common.GuiWcfService
             // provider with container resolution.
             Description.Behaviors.Add(new AutofacServiceBehavior(container));
 
-            // With no endpoint in the .config, the service listens on net.tcp on the loopback address
-            // only, at the port of appSettings "<service type name>.Port".
             if (Description.Endpoints.Count == 0)
             {
                 Type contract = typeof(IGuiWcfContract).IsAssignableFrom(serviceType) ? typeof(IGuiWcfContract) : typeof(IExecutorGUIOperation);
-                string port = ConfigurationManager.AppSettings[serviceType.Name + ".Port"] ?? (contract == typeof(IGuiWcfContract) ? "8732" : "8733");
-                AddServiceEndpoint(contract, new NetTcpBinding(SecurityMode.None), "net.tcp://127.0.0.1:" + port + "/" + serviceType.Name);
+                AddServiceEndpoint(contract, new NetTcpBinding(SecurityMode.None), DefaultAddress(serviceType));
             }
+        }
+
+        /// <summary>
+        /// The address of a GUI service whose .config gives it no endpoint: net.tcp on the loopback
+        /// address only, at the port of appSettings "&lt;service type name&gt;.Port", by default
+        /// 8732 for the device programmer's and 8733 for the job processor's.
+        /// </summary>
+        public static string DefaultAddress(Type serviceType)
+        {
+            string port = ConfigurationManager.AppSettings[serviceType.Name + ".Port"] ?? (typeof(IGuiWcfContract).IsAssignableFrom(serviceType) ? "8732" : "8733");
+            return "net.tcp://127.0.0.1:" + port + "/" + serviceType.Name;
         }
     }
 }

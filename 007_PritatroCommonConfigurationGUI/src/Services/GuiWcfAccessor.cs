@@ -214,10 +214,8 @@ namespace Pritatro.Common.ConfigurationGUI.Services
         /// The endpoint is the one the program's .config gives for the contract: a client
         /// endpoint if there is one, otherwise the net.tcp address of a service endpoint the host
         /// opens from the .config (the window runs from the same exe and .config). Without
-        /// either, it is the address the host makes itself (012 AutofacServiceHost):
-        /// net.tcp://localhost:port/ServiceTypeName, the port from appSettings
-        /// "ServiceTypeName.Port", by default 8732 for GuiWcf and 8733 for JPGUIOperation. The
-        /// binding is an unsecured NetTcpBinding, as the host's.
+        /// either, it is the address the host makes itself (012 AutofacServiceHost.DefaultAddress).
+        /// The binding is an unsecured NetTcpBinding, as the host's.
         /// </summary>
         private static DuplexChannelFactory<T> CreateFactory(InstanceContext callback)
         {
@@ -251,11 +249,9 @@ namespace Pritatro.Common.ConfigurationGUI.Services
                 }
             }
 
-            bool deviceProgrammer = typeof(T) == typeof(IGuiWcfContract);
-            string serviceName = deviceProgrammer ? typeof(GuiWcfService.GuiWcf).Name : typeof(GuiWcfService.JPGUIOperation).Name;
-            string port = ConfigurationManager.AppSettings[serviceName + ".Port"] ?? (deviceProgrammer ? "8732" : "8733");
+            Type serviceType = typeof(T) == typeof(IGuiWcfContract) ? typeof(GuiWcfService.GuiWcf) : typeof(GuiWcfService.JPGUIOperation);
             return new DuplexChannelFactory<T>(callback, new NetTcpBinding(SecurityMode.None),
-                new EndpointAddress("net.tcp://localhost:" + port + "/" + serviceName));
+                new EndpointAddress(GuiWcfService.AutofacServiceHost.DefaultAddress(serviceType)));
         }
 
         private static Uri GetAbsoluteAddress(ServiceElement service, Uri address)
