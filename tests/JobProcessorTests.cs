@@ -109,6 +109,22 @@ namespace PritatroRMExecutor.Tests
             }
         }
 
+        /// <summary>
+        /// Starts the server and the job processor and stops the server while the tool runs the
+        /// job: its result is cached. Returns the cache file.
+        /// </summary>
+        private static string CacheResultWhileTheServerIsStopped(StandInEnvironment environment, Guid job)
+        {
+            environment.StartServer();
+            environment.StartHost("Cruncher", ToolArgument);
+            Assert.True(environment.Host.WaitForOutput("ProgrammingTool: working for", 60), environment.Host.Output);
+
+            environment.StopServer();
+            string cached = Path.Combine(CacheFolder, job + ".ccp");
+            Assert.True(environment.WaitFor(() => File.Exists(cached), 90), environment.Host.Output);
+            return cached;
+        }
+
         [Fact]
         public void ResultFinishedWhileTheServerIsStoppedIsSentWhenItReturns()
         {
@@ -116,13 +132,7 @@ namespace PritatroRMExecutor.Tests
             {
                 environment.HostVariables["PROGRAMMINGTOOL_SECONDS"] = "5";
                 Guid job = AddWriteJob(environment, "SN1006", "channel1=155.340\n");
-                environment.StartServer();
-                environment.StartHost("Cruncher", ToolArgument);
-                Assert.True(environment.Host.WaitForOutput("ProgrammingTool: working for", 60), environment.Host.Output);
-
-                environment.StopServer();
-                string cached = Path.Combine(CacheFolder, job + ".ccp");
-                Assert.True(environment.WaitFor(() => File.Exists(cached), 90), environment.Host.Output);
+                string cached = CacheResultWhileTheServerIsStopped(environment, job);
                 Assert.DoesNotContain("SN1006", File.ReadAllText(cached));
 
                 environment.StartServer();
@@ -142,12 +152,7 @@ namespace PritatroRMExecutor.Tests
             {
                 environment.HostVariables["PROGRAMMINGTOOL_SECONDS"] = "5";
                 Guid job = AddWriteJob(environment, "SN1010", "channel1=155.500\n");
-                environment.StartServer();
-                environment.StartHost("Cruncher", ToolArgument);
-                Assert.True(environment.Host.WaitForOutput("ProgrammingTool: working for", 60), environment.Host.Output);
-                environment.StopServer();
-                string cached = Path.Combine(CacheFolder, job + ".ccp");
-                Assert.True(environment.WaitFor(() => File.Exists(cached), 90), environment.Host.Output);
+                string cached = CacheResultWhileTheServerIsStopped(environment, job);
 
                 environment.Host.Dispose();
                 environment.RestartHost(() => environment.StartServer());
