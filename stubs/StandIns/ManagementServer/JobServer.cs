@@ -232,11 +232,11 @@ namespace StandIns.ManagementServer
         }
 
         /// <summary>
-        /// Every feature is licensed here.
+        /// The server's check whether a radio holds licensed features: no feature is licensed here.
         /// </summary>
         public bool CheckRadioFeatures(string serialNumber, List<int> featureNames)
         {
-            return true;
+            return false;
         }
 
         /// <summary>
