@@ -7,22 +7,22 @@ namespace PritatroRMExecutor.Tests
     public class ResourceTests
     {
         /// <summary>
-        /// The resource library holds no texts: each family's helper answers a text, an error text
-        /// with a format argument and an icon by id, an id without a text coming back as the id.
+        /// Each family's helper answers a text, an error text with a format argument filled in and an
+        /// icon by id; a text that only another family holds comes back as the id.
         /// </summary>
         [Theory]
-        [InlineData(PACType.ASTRO_PAC, "ASTROResource")]
-        [InlineData(PACType.PCR_PAC, "PCRResource")]
-        [InlineData(PACType.Uninitialized, "RFResource")]
-        public void EachFamilyAnswersByIdWithoutTexts(PACType pac, string helperName)
+        [InlineData(PACType.ASTRO_PAC, "ASTROResource", "Accessory Failure")]
+        [InlineData(PACType.PCR_PAC, "PCRResource", "Accessory_Failure_ID")]
+        [InlineData(PACType.Uninitialized, "RFResource", "Accessory_Failure_ID")]
+        public void EachFamilyAnswersTextsErrorsAndIcons(PACType pac, string helperName, string accessoryFailure)
         {
             RFResourceHelper.Init(pac);
             var helper = RFResourceHelper.Instance();
 
             Assert.Equal(helperName, helper.GetType().Name);
-            Assert.Equal("Accessory_Failure_ID", helper.GetRFResourceByID("Accessory_Failure_ID"));
-            Assert.Equal("BLCoreElement_RecSet_TotalNumOutOfMaxLimitation", helper.GetRFResourceByID("BLCoreElement_RecSet_TotalNumOutOfMaxLimitation", new[] { "42" }));
-            Assert.Null(helper.GetRFIconByResourceID("ANLGCONV1"));
+            Assert.Equal(accessoryFailure, helper.GetRFResourceByID("Accessory_Failure_ID"));
+            Assert.Equal("more than max 42.", helper.GetRFResourceByID("BLCoreElement_RecSet_TotalNumOutOfMaxLimitation", new[] { "42" }));
+            Assert.NotNull(helper.GetRFIconByResourceID("ANLGCONV1"));
         }
     }
 }
