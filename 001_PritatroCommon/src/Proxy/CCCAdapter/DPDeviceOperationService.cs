@@ -66,7 +66,7 @@ namespace Pritatro.Common.Proxy.CCCAdapter
 
         ~DPDeviceOperationService()
         {
-            // Closes a still-open session if Dispose was never called.
+            // Managed members are not touched here, as they may already be finalized.
             Dispose(false);
         }
 
@@ -80,7 +80,7 @@ namespace Pritatro.Common.Proxy.CCCAdapter
         {
             // Closes only a session that was opened. The finally block clears the state, so a
             // second Dispose does nothing even when the close threw.
-            if ((null != _devOp) && (_Inited))
+            if (disposing && (null != _devOp) && (_Inited))
             {
                 try
                 {
@@ -165,10 +165,19 @@ namespace Pritatro.Common.Proxy.CCCAdapter
                 Dispose();
                 Thread.Sleep(ReOpSessionInterval);
                 _devOp = _deviceServiceManager.GetDeviceOperationService(_evtHandler);
+                var previousOpType = _opType;
                 _opType = opType;
                 // SessionID still holds the closed session's ID, because Dispose does not clear
                 // it. It is passed as the previous session.
-                OpenSessionWithRetry(new SessionParameter(_devInfo.ConnectionInfo.SessionID));
+                try
+                {
+                    OpenSessionWithRetry(new SessionParameter(_devInfo.ConnectionInfo.SessionID));
+                }
+                catch
+                {
+                    _opType = previousOpType;
+                    throw;
+                }
             }
         }
 
@@ -270,8 +279,17 @@ namespace Pritatro.Common.Proxy.CCCAdapter
             Dispose();
             Thread.Sleep(ReOpSessionInterval);
             _devOp = _deviceServiceManager.GetDeviceOperationService(_evtHandler);
+            var previousOpType = _opType;
             _opType = operation;
-            OpenSessionWithRetry(new SessionParameter(_devInfo.ConnectionInfo.SessionID));
+            try
+            {
+                OpenSessionWithRetry(new SessionParameter(_devInfo.ConnectionInfo.SessionID));
+            }
+            catch
+            {
+                _opType = previousOpType;
+                throw;
+            }
             // Set after reopening, so the old session was closed with the previous flag.
             _pendingDeploy = pendingDeploy;
         }
