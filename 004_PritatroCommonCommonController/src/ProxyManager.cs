@@ -704,6 +704,7 @@ namespace Pritatro.Common.CommonController
                             else
                             {
                                 _logger.Loging("Work Item was created for " + job.DeviceID + " : " + workItemConnectionMethod.ToString(), LogLevel.Debug);
+                                isWorkItemCreatedForDevice = true;
                                 break;
                             }
                         }                       
@@ -923,7 +924,7 @@ namespace Pritatro.Common.CommonController
         {
             // Loops until normal exit; each pass checks every buffered PN work item, then sleeps
             // up to 60 seconds or until CheckRadioPresenceEvent is set.
-            while (true)
+            while (!Globals.bNormalExit)
             {
                 try
                 {
@@ -989,10 +990,12 @@ namespace Pritatro.Common.CommonController
                 catch (ArgumentException e)
                 {
                     _logger.Loging(e.Message, LogLevel.Error);
+                    Globals.CheckRadioPresenceEvent.WaitOne(60000);
                 }
                 catch
                 {
                     _logger.Loging("Unknown exception inside the thread of querying radio from PN server.", LogLevel.Debug);
+                    Globals.CheckRadioPresenceEvent.WaitOne(60000);
                 }
             }
         }
