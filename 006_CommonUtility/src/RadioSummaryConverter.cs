@@ -106,11 +106,10 @@ namespace CommonUtility
 			Template template = rsDataContext.GetTemplate(codeplug);
 			if (template != null)
 			{
-				// The template fields and name are read from codeplug.Template, not from the value
-				// the context returned.
-				PopulateColumns(changedRadioSummary, codeplug.Template);
-				changedRadioSummary.TemplateName = codeplug.Template.Name;
-				changedRadioSummary.TemplateTimestamp = ((IEntity)codeplug.Template).Timestamp;
+				// The template fields and name are read from the value the context returned.
+				PopulateColumns(changedRadioSummary, template);
+				changedRadioSummary.TemplateName = template.Name;
+				changedRadioSummary.TemplateTimestamp = ((IEntity)template).Timestamp;
 			}
 			else
 			{
@@ -126,7 +125,7 @@ namespace CommonUtility
 				PopulateColumns(changedRadioSummary, configuration);
                 changedRadioSummary.ConfigurationUuid = codeplug.ConfigurationUuid;
                 changedRadioSummary.ConfigurationOptionsList = codeplug.ConfigurationOptionsList;
-                changedRadioSummary.ConfigurationName = codeplug.Configuration.Name;
+                changedRadioSummary.ConfigurationName = configuration.Name;
                 // Without ConfigurationExt the current version stamp keeps its earlier value.
                 if (configuration.ConfigurationExt != null)
                 {
