@@ -43,14 +43,14 @@ namespace CommonUtility
             DateTime smaDate = this.ConvertNumberToDateTime(smaNumber);
             if (string.IsNullOrWhiteSpace(dateFormat))
             {
-                // Only a blank format uses the given culture (en-US by default); any other format
-                // uses the invariant culture.
+                // A blank format uses the given culture (en-US by default); any other format
+                // uses the given culture (invariant by default).
                 dateTime = smaDate.ToString("d", culture ?? new CultureInfo("en-US"));
 
             }
             else
             {
-                dateTime = smaDate.ToString(dateFormat, CultureInfo.InvariantCulture);
+                dateTime = smaDate.ToString(dateFormat, culture ?? CultureInfo.InvariantCulture);
             }
             return dateTime;
         }
