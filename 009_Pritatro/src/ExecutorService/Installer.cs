@@ -68,7 +68,7 @@ namespace ExecutorService
             this.serviceProcessInstaller.Username = null;
             // serviceInstaller
             this.serviceInstaller.DelayedAutoStart = true;
-            this.serviceInstaller.ServiceName = "Service";
+            this.serviceInstaller.ServiceName = "Pritatro RM Job Processor";
             this.serviceInstaller.StartType = System.ServiceProcess.ServiceStartMode.Automatic;
 
             this.ProxyService.ExitCode = 0;
