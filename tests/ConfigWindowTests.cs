@@ -27,11 +27,16 @@ namespace PritatroRMExecutor.Tests
 
             model.ITMServerPort = "8799";
             model.ConfirmationExecuteJob = true;
+            model.LogEnable = false;
             model.Write();
 
             string saved = File.ReadAllText(Path.Combine(configuration.ConfigFileFolder, "user.config"));
             Assert.Matches("RMServerPort\" serializeAs=\"String\">\\s*<value>8799</value>", saved);
             Assert.Matches("ConfirmExecuteJob\" serializeAs=\"String\">\\s*<value>True</value>", saved);
+
+            // The next start reads the saved settings back.
+            MainProgram.ConfigureApplicationAndCreateDependencyContainer(new[] { "/console", "/Executor=Cruncher" });
+            Assert.False(configuration.LogEnable);
         }
 
         [Fact]

@@ -488,10 +488,10 @@ namespace Pritatro.Common.ExecutorService
                                 _appConfiguration.MaxDataChannelCount = Convert.ToInt32(reader.Value);
                                 break;
 
-                            // Any text under LogEnable turns logging on, including "False"; the
-                            // value itself is not parsed.
+                            // The text under LogEnable is parsed as a boolean, so "False" turns
+                            // logging off.
                             case "LogEnable":
-                                _appConfiguration.LogEnable = true;
+                                _appConfiguration.LogEnable = Convert.ToBoolean(reader.Value);
                                 break;
 
                             case "GDGName":
