@@ -62,7 +62,7 @@ namespace Pritatro.Common.Proxy.Model
         public WorkGUID WorkID { get; set; }
 
         /// <summary>
-        /// Setting the summary also copies its TimeStamp, so a null value throws here; Order 1 puts
+        /// Setting a non-null summary also copies its TimeStamp; Order 1 puts
         /// it before TimeStamp (Order 2) when serialized.
         /// </summary>
         [JsonProperty(Order = 1)]
@@ -72,7 +72,8 @@ namespace Pritatro.Common.Proxy.Model
             set
             {
                 _jobSummary = value;
-                this.TimeStamp = _jobSummary.TimeStamp;
+                if (_jobSummary != null)
+                    this.TimeStamp = _jobSummary.TimeStamp;
             }
         }
         [JsonIgnore]
