@@ -87,9 +87,10 @@ namespace Pritatro.Common.Proxy.Model
                 return true;
 
 
-            // Throws if either DeviceID is null, which the constructors allow when deviceID is
+            // Either DeviceID may be null, which the constructors allow when deviceID is
             // empty.
-            int compare = String.Compare(obj.DeviceID.Trim(), DeviceID.Trim(), StringComparison.OrdinalIgnoreCase);
+            int compare = String.Compare(obj.DeviceID == null ? null : obj.DeviceID.Trim(),
+                DeviceID == null ? null : DeviceID.Trim(), StringComparison.OrdinalIgnoreCase);
             return (compare == 0);
         }
 
@@ -105,8 +106,8 @@ namespace Pritatro.Common.Proxy.Model
                 return false;
 
 
-            int compare = String.Compare(radioObj1.DeviceID.Trim(), radioObj2.DeviceID.Trim(),
-                StringComparison.OrdinalIgnoreCase);
+            int compare = String.Compare(radioObj1.DeviceID == null ? null : radioObj1.DeviceID.Trim(),
+                radioObj2.DeviceID == null ? null : radioObj2.DeviceID.Trim(), StringComparison.OrdinalIgnoreCase);
             return (compare == 0);
         }
 
