@@ -151,10 +151,9 @@ namespace Pritatro.Common.ProxyCore.Device
 
         public int GetHashCode(AstroDevice obj)
         {
-            // Mixes this instance's identity and DeviceID instead of the argument's, except for
-            // the null check on obj.
-            int hashcode = ((obj.RadioIdentific != null ? RadioIdentific.GetHashCode() : 0) * 397) ^
-                           (DeviceID != null ? DeviceID.GetHashCode() : 0);
+            // Mixes the argument's RadioIdentific identity and DeviceID.
+            int hashcode = ((obj.RadioIdentific != null ? obj.RadioIdentific.GetHashCode() : 0) * 397) ^
+                           (obj.DeviceID != null ? obj.DeviceID.GetHashCode() : 0);
             return hashcode;
         }
     }
