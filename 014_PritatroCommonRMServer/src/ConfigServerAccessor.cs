@@ -24,7 +24,7 @@ namespace Pritatro.Common.RMServer
         public PingResultEnum Ping(string RMServerIP, string RMSeverPort, string oneTimePassword = "", bool serviceMode = true, string testConnetionAuthMethod = "", string cruncherCpsPath = "")
         {
             RMClient rmClient = null;
-            PingResultEnum pingResult = PingResultEnum.SUCCESS;
+            PingResultEnum pingResult = PingResultEnum.FAIL;
             try
             {
                 rmClient = _channelManagement.Open(ChannelType.Shared, RMServerIP, RMSeverPort, oneTimePassword, 60, serviceMode, testConnetionAuthMethod, cruncherCpsPath);
