@@ -72,13 +72,13 @@ namespace Pritatro.Common.RMServer
                     Pritatro.Common.Communication.CommonUtil.DeviceInfo devInfo;
                     // The radio's PBA file must be decoded first. It fills in the codeplug version
                     // and product family that the read step relies on.
-                    ValidateJpJobDataAndGetRMFile(jpJobData.JPData, job, server, out devInfo);
-                    GetReadData(jpJobData.JPData, job, server);
+                    ValidateJpJobDataAndGetRMFile(jpJobData.JPData, job, ref server, out devInfo);
+                    GetReadData(jpJobData.JPData, job, ref server);
                 }
                 else if (jpJobData.JobType == DBConstants.JobType.NORMAL || jpJobData.JobType == DBConstants.JobType.RESTORE 
                     || jpJobData.JobType == DBConstants.JobType.FACTORY_RESET)
                 {
-                    GetWriteData(jpJobData.JPData, job, server);
+                    GetWriteData(jpJobData.JPData, job, ref server);
                 }
 
                
@@ -287,7 +287,7 @@ namespace Pritatro.Common.RMServer
         /// </summary>
         /// <param name="JPJobData"></param>
         /// <param name="server"></param>
-        private void ValidateJpJobDataAndGetRMFile(CruncherData JPJobData, JPJobSummary jobSummary, RMClient server, out DeviceInfo devInfo)
+        private void ValidateJpJobDataAndGetRMFile(CruncherData JPJobData, JPJobSummary jobSummary, ref RMClient server, out DeviceInfo devInfo)
         {
             // A read job must reference an existing codeplug file, since the device info is
             // decoded from it.
@@ -320,7 +320,7 @@ namespace Pritatro.Common.RMServer
             JPJobData.Radio.ProductFamily = (int)ProductFamilyConverter.FromCCCProductFamily(devInfo.Family, jobSummary.Radio.ProductFamily);
         }
 
-        private void GetReadData(CruncherData JPJobData, JPJobSummary jobSummary, RMClient server)
+        private void GetReadData(CruncherData JPJobData, JPJobSummary jobSummary, ref RMClient server)
         {
             if (jobSummary.IsTemplateModeJob)
             {
@@ -340,16 +340,16 @@ namespace Pritatro.Common.RMServer
 
             // All package lists are fetched before the read starts, so the read can be matched
             // against them.
-            CruncherGetPackagesPerReadJob(server, JPJobData);
+            CruncherGetPackagesPerReadJob(ref server, JPJobData);
 
-            CruncherGetCAPackagesPerReadJob(server, JPJobData);
+            CruncherGetCAPackagesPerReadJob(ref server, JPJobData);
 
-            CruncherGetTTSVAPackagesPerReadJob(server, JPJobData);
+            CruncherGetTTSVAPackagesPerReadJob(ref server, JPJobData);
 
-            CruncherGetDVRSPackagesPerReadJob(server, JPJobData);
+            CruncherGetDVRSPackagesPerReadJob(ref server, JPJobData);
         }
 
-        private void CruncherGetPackagesPerReadJob(RMClient server, CruncherData crunchrData)
+        private void CruncherGetPackagesPerReadJob(ref RMClient server, CruncherData crunchrData)
         {
             // Up to 3 attempts, 5 seconds apart. A CommunicationException reopens the channel
             // before retrying. A FaultException is a real server answer and is rethrown at once
@@ -372,8 +372,8 @@ namespace Pritatro.Common.RMServer
                 {
                     _logger.Loging("vaRetry: " + vaRetry + "\n" + e.Message);
                     CloseChannel(server);
-                    // The reopened channel is held only in this method's parameter. The caller's
-                    // variable still refers to the channel that was closed.
+                    // The reopened channel goes back to the caller through the ref parameter, so
+                    // the later listings use it and the caller closes it.
                     server = OpenChannel(CommonEntity.ChannelType.ServiceChannel);
                     vaRetry--;
                     if (vaRetry <= 0)
@@ -399,7 +399,7 @@ namespace Pritatro.Common.RMServer
             }
         }
 
-        private void CruncherGetTTSVAPackagesPerReadJob(RMClient server, CruncherData crunchrData)
+        private void CruncherGetTTSVAPackagesPerReadJob(ref RMClient server, CruncherData crunchrData)
         {
             // TTS announcements are listed only for ASTRO PAC types.
             if (_appConfiguration.PACsType == DBConstants.PACType.ASTRO)
@@ -450,7 +450,7 @@ namespace Pritatro.Common.RMServer
                
         }
 
-        private void CruncherGetCAPackagesPerReadJob(RMClient server, CruncherData crunchrData)
+        private void CruncherGetCAPackagesPerReadJob(ref RMClient server, CruncherData crunchrData)
         {
             // Same retry scheme for CA certificates: 3 attempts, 5-second waits, faults rethrown
             // without a retry.
@@ -495,7 +495,7 @@ namespace Pritatro.Common.RMServer
                 break;
             }
         }
-        private void CruncherGetDVRSPackagesPerReadJob(RMClient server, CruncherData crunchrData)
+        private void CruncherGetDVRSPackagesPerReadJob(ref RMClient server, CruncherData crunchrData)
         {
             // DVRS files are listed only for ASTRO PAC types.
             if (_appConfiguration.PACsType == DBConstants.PACType.ASTRO)
@@ -544,7 +544,7 @@ namespace Pritatro.Common.RMServer
                 
         }
 
-        private void GetWriteData(CruncherData JPJobData, JPJobSummary jobSummary, RMClient server)
+        private void GetWriteData(CruncherData JPJobData, JPJobSummary jobSummary, ref RMClient server)
         {
             JPJobData.pbaFile = null;
             // The last PBA is fetched only when its uuid is valid. Otherwise pbaFile stays null.
@@ -898,10 +898,9 @@ namespace Pritatro.Common.RMServer
                 {
                     // A package with no local path gets no upload. It is still applied to the
                     // template, but without a new file uuid.
-                    var file = string.IsNullOrEmpty(package.RMFile?.Url) ? null : AddFileToServer(server, jobGuid, package.RMFile.Url);
-
                     try
                     {
+                        var file = string.IsNullOrEmpty(package.RMFile?.Url) ? null : AddFileToServer(server, jobGuid, package.RMFile.Url);
                         if (pkgFromTemplate == null)
                         {
                             // Once the uploaded file uuid is recorded, RMFile is cleared, so the
@@ -960,10 +959,9 @@ namespace Pritatro.Common.RMServer
                 var pkgFromTemplate = serverImp.GetCACertificates(package);
                 if (pkgFromTemplate?.RMFile == null || pkgFromTemplate.RMFile.Length == 0)
                 {
-                    var file = string.IsNullOrEmpty(package.RMFile?.Url) ? null : AddFileToServer(server, jobGuid, package.RMFile.Url);
-
                     try
                     {
+                        var file = string.IsNullOrEmpty(package.RMFile?.Url) ? null : AddFileToServer(server, jobGuid, package.RMFile.Url);
                         if (pkgFromTemplate == null)
                         {
                             if (file != null)
@@ -1016,10 +1014,9 @@ namespace Pritatro.Common.RMServer
                 var pkgFromTemplate = serverImp.GetDVRSFiles(package);
                 if (pkgFromTemplate?.RMFile == null || pkgFromTemplate.RMFile.Length == 0)
                 {
-                    var file = string.IsNullOrEmpty(package.RMFile?.Url) ? null : AddFileToServer(server, jobGuid, package.RMFile.Url);
-
                     try
                     {
+                        var file = string.IsNullOrEmpty(package.RMFile?.Url) ? null : AddFileToServer(server, jobGuid, package.RMFile.Url);
                         if (pkgFromTemplate == null)
                         {
                             if (file != null)
