@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using Pritatro.Common.CruncherModel;
 using Pritatro.Common.RMServer;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
@@ -356,10 +357,10 @@ namespace RMServer.ServerAccessor
 
             if (clientEventInfo == null)
                 return;
-            if (clientEventInfo.EventEntries == null)
+            if (clientEventInfo.EventEntries == null || !clientEventInfo.EventEntries.Any())
                 return;
-            // Only the first event entry is used. An empty EventEntries list throws here, and this
-            // method has no outer catch.
+            // Only the first event entry is used. An empty EventEntries list returns above, as
+            // this method has no outer catch.
             object eventArgs = clientEventInfo.EventEntries[0].EventArgs;
 
             if (eventArgs == null)
@@ -369,7 +370,7 @@ namespace RMServer.ServerAccessor
 
             if (identifyKey == null)
             {
-                if (eventArgs is System.Collections.Generic.List<JobSummary>)
+                if (eventArgs is System.Collections.Generic.List<JobSummary> && (eventArgs as System.Collections.Generic.List<JobSummary>).Count > 0)
                 {
                     identifyKey = (eventArgs as System.Collections.Generic.List<JobSummary>)[0].JobUuid.ToString();
                 }
