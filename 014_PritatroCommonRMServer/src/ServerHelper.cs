@@ -115,7 +115,7 @@ namespace Pritatro.Common.RMServer
 		{
 			bool? oldConnectionStatus = Globals.bRMServerConnected;
 
-			Globals.bRMServerConnected = CheckServerAvailable();
+			Globals.bRMServerConnected = CheckServerAvailable() && IsChannelAvailable();
 
 			if (oldConnectionStatus != Globals.bRMServerConnected)
 				OnServerConnectEvent(this, new ServerConnectEventArgs(Globals.bRMServerConnected.Value));
@@ -150,6 +150,8 @@ namespace Pritatro.Common.RMServer
 
         public event ServerConnectEvent ServerConnectEventHandler;
 
+        private Thread lastNotifyThread;
+
         /// <summary>
         /// Each handler call runs on its own new thread, so it never blocks the monitor while the
         /// lock is held. An exception from a handler is only logged.
@@ -159,8 +161,12 @@ namespace Pritatro.Common.RMServer
             _logger.Loging(@"ServerHelper OnServerConnectEvent triggered", LogLevel.INFO);
             if (ServerConnectEventHandler != null)
             {
+                var previous = lastNotifyThread;
                 var thread = new Thread(() =>
                 {
+                    if (previous != null)
+                        previous.Join();
+                    previous = null;
                     try
                     {
                         ServerConnectEventHandler(sender, args);
@@ -171,6 +177,7 @@ namespace Pritatro.Common.RMServer
                     }
                 });
 
+                lastNotifyThread = thread;
                 thread.Start();
             }
         }
