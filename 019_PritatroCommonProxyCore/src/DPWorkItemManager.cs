@@ -271,7 +271,7 @@ namespace Pritatro.Common.ProxyCore
 
         /// <summary>
         /// Returns every pending item to dispatch. PushAWorkItemToWaiting throws for READY or
-        /// ABORTED items, so this expects pending items to be in another state.
+        /// ABORTED items, so those are moved without calling it.
         /// </summary>
         public void ResumePendingWorks()
         {
@@ -280,7 +280,11 @@ namespace Pritatro.Common.ProxyCore
                 foreach (IWorkObject wItem in _pendingWorkList)
                 {
                     _dispatchingWorkList.Add(wItem);
-                    PushAWorkItemToWaiting(wItem);
+                    if (wItem.WorkListItemStatus != WorkListItemStatus.READY &&
+                        wItem.WorkListItemStatus != WorkListItemStatus.ABORTED)
+                    {
+                        PushAWorkItemToWaiting(wItem);
+                    }
                 }
                 _pendingWorkList.Clear();
             }
@@ -1106,10 +1110,10 @@ namespace Pritatro.Common.ProxyCore
 
                 _dpWorkResource.ReleaseExecutingResource(workItem);
 
-                Tuple<IWorkObject, DateTime> current = this._activejobList.SingleOrDefault(x => x.Item1 == workItem);
-                if (current != null)
+                lock (this._activejobList)
                 {
-                    lock (this._activejobList)
+                    Tuple<IWorkObject, DateTime> current = this._activejobList.SingleOrDefault(x => x.Item1 == workItem);
+                    if (current != null)
                     {
                         this._activejobList.Remove(current);
                     }
@@ -1281,9 +1285,12 @@ namespace Pritatro.Common.ProxyCore
         {
             if ((item as ProxyWorkObject).ConnectionType == (ConnectionMethod.USB | ConnectionMethod.DOCK) || (item as ProxyWorkObject).ConnectionType == ConnectionMethod.DOCK)
             {
-                if (!this._activejobList.Any(x => x.Item1.WorkID == item.WorkID))
+                lock (this._activejobList)
                 {
-                    this._activejobList.Add(new Tuple<IWorkObject, DateTime>(item, DateTime.Now));
+                    if (!this._activejobList.Any(x => x.Item1.WorkID == item.WorkID))
+                    {
+                        this._activejobList.Add(new Tuple<IWorkObject, DateTime>(item, DateTime.Now));
+                    }
                 }
             }
         }
