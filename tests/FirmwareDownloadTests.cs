@@ -125,6 +125,7 @@ namespace PritatroRMExecutor.Tests
         [InlineData(GdgJobRadioState.Transferring, 100, "02.00.00", "R01.00.00", GdgJobRadioState.FWDLTransferred)]
         [InlineData(GdgJobRadioState.Transferred, 0, "00.00.00", "R02.00.00", GdgJobRadioState.FWDLCompleted)]
         [InlineData(GdgJobRadioState.Transferred, 0, "00.00.00", "R01.00.00", GdgJobRadioState.FWDLFailed)]
+        [InlineData(GdgJobRadioState.Transferred, 0, "00.00.00", "", GdgJobRadioState.NotStarted)]
         public void RadioReadingGivesItsDownloadState(GdgJobRadioState before, int percent, string pending, string running, GdgJobRadioState expected)
         {
             var work = new ProxyWorkObject(ConnectionMethod.OTA)

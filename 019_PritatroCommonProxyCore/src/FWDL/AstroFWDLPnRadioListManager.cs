@@ -369,8 +369,8 @@ namespace Pritatro.Common.ProxyCore.FWDL
                         (!String.IsNullOrEmpty(progressRadioDevInfo.SoftwareVersion) &&
                         !String.IsNullOrEmpty(curRadioDevInfo.PendingBBFSuiteVersion) &&
                         progressRadioDevInfo.SoftwareVersion.Substring(1) != curRadioDevInfo.PendingBBFSuiteVersion &&
-                        curRadioDevInfo.GdgJobRadioStatusInfo.RadioJobState == GdgJobRadioState.Transferring)) ||
-                        curRadioDevInfo.GdgJobRadioStatusInfo.RadioJobState == GdgJobRadioState.Transferred)
+                        (curRadioDevInfo.GdgJobRadioStatusInfo.RadioJobState == GdgJobRadioState.Transferring ||
+                        curRadioDevInfo.GdgJobRadioStatusInfo.RadioJobState == GdgJobRadioState.Transferred))))
                     {
                         _logger.Loging(String.Format("FWDL : Radio S/N: {0} ID: {1} -> REJECTED BY USER", curRadioDevInfo.SerialNumber, curRadioDevInfo.RadioID), LogLevel.INFO);
                         roStatus.RadioJobState = GdgJobRadioState.Failed;
