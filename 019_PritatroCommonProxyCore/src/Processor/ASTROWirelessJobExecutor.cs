@@ -56,7 +56,7 @@ namespace Pritatro.Common.ProxyCore.Processor
 
     protected override DeviceInfo GetDeviceInfo(ProxyWorkObject workObj)
     {
-      DeviceInfo deviceInfo = this.ConstructDeviceInfo<DeviceInfo>(workObj);
+      DeviceInfo deviceInfo = this.GetASTRODeviceInfo(workObj);
       // Download progress and pending suite version are copied only while this work item is
       // flagged in the download queue.
       if (GdsJobsQueue.AllWorkItemInGds.Count > 0)
@@ -71,9 +71,9 @@ namespace Pritatro.Common.ProxyCore.Processor
           }
         }
       }
-      // The method returns a newly built device info rather than the one filled in above, so the
-      // copied progress fields do not reach the caller.
-      return this.GetASTRODeviceInfo(workObj);
+      // The device info filled in above is returned, so the copied progress fields reach the
+      // caller.
+      return deviceInfo;
     }
 
     protected override void ExecutingBeforeOpenSession()
