@@ -95,10 +95,11 @@ namespace Pritatro.Common.ProxyCore.Processor
                 else if (JOBService != null)
                 {
                     var jobResult = JOBService.QueryJob(CurrentProxyWorkItem);
-                    // An SRO job is ended here, and WorkItemFlow still runs for it afterward.
+                    // An SRO job is ended here and goes no further.
                     if (CurrentProxyWorkItem.JobSummary?.IsSROJob == true)
                     {
                         EndWork(CurrentProxyWorkItem);
+                        return;
                     }
 
                     WorkItemFlow(CurrentProxyWorkItem, jobResult);
