@@ -458,7 +458,7 @@ namespace Pritatro.Common.ProxyCore.Service
             updateJobReq.UpdateRequest.CrunchedCpVer = (string.IsNullOrEmpty(workItem.Pba?.CodeplugData?.CPVersion) ? "" : workItem.Pba.CodeplugData.CPVersion);
             updateJobReq.UpdateRequest.SessionID = (!workItem.JobSummary.SessionID.HasValue) ? 0 : (int)(workItem.JobSummary.SessionID);
             updateJobReq.UpdateRequest.IsOTAPJob = (workItem.ConnectionType == ConnectionMethod.OTAP);
-            updateJobReq.UpdateRequest.IsWiFiJob = workItem.DevInfo.ConnectionInfo.DeviceInstance != null && workItem.DevInfo.ConnectionInfo.DeviceInstance.Contains("WiFi");
+            updateJobReq.UpdateRequest.IsWiFiJob = workItem.DevInfo.ConnectionInfo?.DeviceInstance != null && workItem.DevInfo.ConnectionInfo.DeviceInstance.Contains("WiFi");
             updateJobReq.UpdateRequest.IsFWDLJob = (workItem.DevInfo != null && workItem.DevInfo.ConnectionInfo != null && workItem.DevInfo.ConnectionInfo.OtapConnectionType == OTAPConnectionType.OTAP_FIRMWARE && workItem.Task != null && workItem.Task.TasksList != null && workItem.Task.TasksList[0].TaskOpType == TaskOpType.PushMD);
             updateJobReq.IsIdenticalWrite = workItem.Task.IsIdentical;
             updateJobReq.IsSwitchOverOnly = (false);
