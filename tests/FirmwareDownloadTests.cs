@@ -16,7 +16,7 @@ using Xunit;
 namespace PritatroRMExecutor.Tests
 {
     /// <summary>
-    /// Firmware download over the air (019 FWDL): the device programmer with the gateway stand-ins
+    /// Firmware download over the air (ProxyCore FWDL): the device programmer with the gateway stand-ins
     /// (GDG, PM, PN) and a wireless radio, and the rules the download rests on.
     /// </summary>
     public class FirmwareDownloadTests

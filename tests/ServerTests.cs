@@ -12,7 +12,7 @@ using Xunit;
 namespace PritatroRMExecutor.Tests
 {
     /// <summary>
-    /// The program's client of the management server (issue 4, 014) against the server stand-in:
+    /// The program's client of the management server (RMServer) against the server stand-in:
     /// what a user gives the server reaches the program, and what the program sends back arrives.
     /// </summary>
     public class ServerTests

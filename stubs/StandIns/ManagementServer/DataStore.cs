@@ -24,7 +24,7 @@ namespace StandIns.ManagementServer
     ///                            writes it: a PbaObject JSON document, e.g. {"CodeplugData": {"CPVersion":
     ///                            "CP2", "Content": "&lt;base64&gt;"}} or {"UpdateData": {"FirmwareVersion":
     ///                            "R02.05.00"}}, or the raw codeplug bytes. The program takes that file
-    ///                            only as the .xpba container of 027 CombineTool (4-byte length, the PBA,
+    ///                            only as the .xpba container of CombineTool (4-byte length, the PBA,
     ///                            a binary-formatted DeviceInfo), so the server wraps it into files/&lt;uuid&gt;
     ///                            (with an empty DeviceInfo) when it is asked for &lt;uuid&gt; and the .pba
     ///                            is newer than files/&lt;uuid&gt;.

@@ -1,5 +1,5 @@
-// Stand-in for the management server that the program's 014 folder talks to: a WCF net.tcp duplex
-// host of IJobServer (021 JobServerContract.cs) with no security, serving the groups, jobs and files
+// Stand-in for the management server that the program's RMServer client talks to: a WCF net.tcp duplex
+// host of IJobServer (JobServerContract.cs) with no security, serving the groups, jobs and files
 // a user puts into a data folder and recording what the program sends back (DataStore.cs has the
 // folder layout). Written from the program's callers; not the real server.
 //

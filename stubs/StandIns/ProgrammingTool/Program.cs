@@ -1,11 +1,11 @@
 // Stand-in for the outside command-line programming tool that the job processor starts on a job
-// (013 JPBLService): `ProgrammingTool.exe /cruncher read|write|version "<job file>" <PAC> <language>`.
+// (JPBLService): `ProgrammingTool.exe /cruncher read|write|version "<job file>" <PAC> <language>`.
 // The job file is the CruncherData the job processor wrote (DataContract XML); the tool rewrites it
 // with its result and exits 0, or leaves it alone and exits with a non-zero code. Written from the
 // program's callers; not the real tool.
 //
 // A job with a Template or an archive (arvFile, ctFile) is a template-mode job, any other one a
-// configuration-mode job. The codeplug of a radio is the payload of a PBA file (027 CombineTool: a
+// configuration-mode job. The codeplug of a radio is the payload of a PBA file (CombineTool: a
 // length, the codeplug bytes, the radio's DeviceInfo); a configuration holds it as UTF-8 text
 // (Configuration.DBNode), a template as the archive bytes (arvFile).
 //   read : pbaFile (the radio's last read) -> Codeplug.CodeplugVersion, Radio.SerialNumber and, in

@@ -1,5 +1,5 @@
 // Stand-in for the outside libraries AcpCryptoLib (AcpXMLEncryptDecrypt) and the language-pack
-// converter LPLPKBBFConverter, written from their caller 019 ASTROWirelessJobExecutor.cs. The files
+// converter LPLPKBBFConverter, written from their caller ASTROWirelessJobExecutor.cs. The files
 // here are not encrypted: the XML is loaded as it is, and the language pack is copied to a .bbf path.
 using System;
 using System.IO;

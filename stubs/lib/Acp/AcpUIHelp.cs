@@ -1,4 +1,4 @@
-// Stand-in for the outside help viewer AcpUI.Help.Utility, written from its caller 007
+// Stand-in for the outside help viewer AcpUI.Help.Utility, written from its caller
 // ConfigView.xaml.cs (F1). There is no help viewer here: it opens and logs nothing.
 using System.Windows.Media;
 

@@ -1,4 +1,4 @@
-// Stand-in for the shared CPS common library's JSON helper (006 PCRLanguageUtility turns the
+// Stand-in for the shared CPS common library's JSON helper (PCRLanguageUtility turns the
 // language settings into JSON with it).
 using Newtonsoft.Json;
 

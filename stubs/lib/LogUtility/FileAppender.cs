@@ -1,5 +1,5 @@
 // Stand-in for the outside logging library Pritatro.Common.LogUtility (FileAppender), written from
-// its one subclass 002 ExecutorFileAppender.cs.
+// its one subclass ExecutorFileAppender.cs.
 using System;
 using System.IO;
 

@@ -1,5 +1,5 @@
 // Stand-in for the outside logging library Pritatro.Common.LogUtility (ILog, IAppender, LogImpl),
-// written from its callers in 002 (CommonLog.cs, WCFChannelAppender.cs, ExecutorFileAppender.cs).
+// written from its callers (CommonLog.cs, WCFChannelAppender.cs, ExecutorFileAppender.cs).
 using System;
 using System.Collections.Generic;
 using L4ILog = log4net.ILog;

@@ -1,5 +1,5 @@
 // Stand-in for the outside logging library Pritatro.Common.LogUtility (LogManager), written from its
-// caller 002 CommonLog.cs. The writing is handed on to log4net; log4net names are used through
+// caller CommonLog.cs. The writing is handed on to log4net; log4net names are used through
 // aliases only, since its ILog, LogManager and IAppender would clash with this library's.
 using System.Collections.Generic;
 using System.IO;

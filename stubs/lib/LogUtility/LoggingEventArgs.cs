@@ -1,5 +1,5 @@
 // Stand-in for the outside logging library Pritatro.Common.LogUtility (LoggingLevel,
-// LoggingEventArgs, LoggerUtil), written from its callers in 002 WCFChannelAppender.cs and
+// LoggingEventArgs, LoggerUtil), written from its callers WCFChannelAppender.cs and
 // ExecutorFileAppender.cs.
 using System;
 using System.Globalization;

@@ -1,4 +1,4 @@
-// Stand-in for the outside tracing helper Tracer called by 014 Downloader.cs; declared in
+// Stand-in for the outside tracing helper Tracer called by Downloader.cs; declared in
 // Pritatro.Common.CommonLog, the logging namespace that file imports. It only writes a Trace-level
 // line to the program's log.
 using System.Diagnostics;

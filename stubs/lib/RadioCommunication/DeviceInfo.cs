@@ -1,5 +1,5 @@
 // Stand-in for the radio communication library's device records (DeviceInfo and its subclasses,
-// ConnectionInfo), as the adapters in 001 and the proxy in 019 use them.
+// ConnectionInfo), as the CCC adapters and the proxy core use them.
 using System;
 using System.Runtime.Serialization;
 

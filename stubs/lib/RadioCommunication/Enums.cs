@@ -6,7 +6,7 @@ namespace Pritatro.Common.Communication.CommonUtil
 {
     /// <summary>
     /// How a radio is attached. USB, USB_USB_WITH_MDF3, TCP_IPV4, USB_MDF3_LOW_TIER and UDP_IPV4 have
-    /// the numbers that 019 CommonDataConverter pairs with ConnectionMethod USB, SERIALPORT_WITH_MDF3,
+    /// the numbers that CommonDataConverter pairs with ConnectionMethod USB, SERIALPORT_WITH_MDF3,
     /// LAN_TCP_IPV4, USB_MDF3_LOW_TIER and LAN_UDP_IPV4. 0 (Unknown) and ALL ask for every radio.
     /// </summary>
     [Flags]
@@ -56,7 +56,7 @@ namespace Pritatro.Common.Communication.CommonUtil
     }
 
     /// <summary>
-    /// Session kinds. CodeRead = READ and ResetPassword = DK_RESET_PASSWORD (019 and 001 names).
+    /// Session kinds. CodeRead = READ and ResetPassword = DK_RESET_PASSWORD (the proxy core's and the CCC adapters' names).
     /// </summary>
     public enum RadioOperation
     {

@@ -1,4 +1,4 @@
-// Stand-in for the radio communication library's service interfaces, as 001's adapters call them.
+// Stand-in for the radio communication library's service interfaces, as the CCC adapters call them.
 using System.Collections.Generic;
 using Pritatro.Common.Communication.CommonUtil;
 using Pritatro.Common.Communication.Pba;

@@ -1,5 +1,5 @@
 // Stand-in for the radio communication library's Autofac modules and its DNS-SD detector, as
-// 001 RadioCommunicationModule registers them.
+// RadioCommunicationModule registers them.
 using Autofac;
 
 namespace Pritatro.Common.Communication.Service

@@ -1,4 +1,4 @@
-// Stand-in for the outside auto-update pieces called by 014 RMServerUtility.cs (AutoUpdate,
+// Stand-in for the outside auto-update pieces called by RMServerUtility.cs (AutoUpdate,
 // Pritatro.CommonCPS.Server.RMDiscoveryServiceInterface, Pritatro.Common.NamedPipes). The discovery
 // server and the Windows updater service are outside programs and are not here: there is never an
 // update available, and nothing is downloaded or handed over.

@@ -1,5 +1,5 @@
 // Stand-in for the outside sign-in library (Pritatro.Security.SamlTokenComponent.SamlTokenHelper and
-// Pritatro.Security.SamlCommonUtility.UpgradePathInfo), written from its callers 014
+// Pritatro.Security.SamlCommonUtility.UpgradePathInfo), written from its callers
 // ChannelManagement.cs and RMServerUtility.cs. NO SECURITY: there is no sign-in here. The channel to
 // the management server is plain net.tcp with SecurityMode.None; the auth method, server uuid, PAC
 // and one-time password are accepted and not used. The server never asks for an upgrade.
