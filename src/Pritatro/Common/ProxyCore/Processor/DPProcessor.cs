@@ -36,10 +36,9 @@ namespace Pritatro.Common.ProxyCore.Processor
         protected readonly GUIManager GuiManager;
         private readonly DPWorkItemFactory _dpWorkItemFactory;
 
-        protected readonly ICommonLog ay;
-        /// <summary>The same logger under the names the derived processors use.</summary>
-        protected ICommonLog Logger => ay;
-        protected ICommonLog _logger => ay;
+        protected readonly ICommonLog _logger;
+        /// <summary>The same logger under the name some derived processors use.</summary>
+        protected ICommonLog Logger => _logger;
 
         public DPProcessor(PackagesDepository packagesDepository, OfflineJobsManager offlineJobsManager, GUIManager guiManager,
             DPWorkItemFactory dpWorkItemFactory, IServiceFactory serviceFactory, ICommonLog logger) : base(serviceFactory)
@@ -48,7 +47,7 @@ namespace Pritatro.Common.ProxyCore.Processor
             this.OfflineJobsManager = offlineJobsManager;
             GuiManager = guiManager;
             _dpWorkItemFactory = dpWorkItemFactory;
-            ay = logger;
+            _logger = logger;
         }
 
         internal IDeviceService DeviceService
@@ -87,7 +86,7 @@ namespace Pritatro.Common.ProxyCore.Processor
                  + "Work ID: [ " + item.WorkID.WorkID + " ]" + Environment.NewLine
                  + "@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@";
             }
-            ay.Loging(dataToLog, LogLevel.INFO);
+            _logger.Loging(dataToLog, LogLevel.INFO);
 
 
             // A failed or cancelled completion always counts as not succeeded, whatever IsSucceed
@@ -119,7 +118,7 @@ namespace Pritatro.Common.ProxyCore.Processor
             }
             catch (Exception e)
             {
-                ay.Loging(e);
+                _logger.Loging(e);
             }
             finally
             {
@@ -132,8 +131,8 @@ namespace Pritatro.Common.ProxyCore.Processor
                 }
                 catch (Exception e)
                 {
-                    ay.Loging(e);
-                    ay.Loging("Clear device list in DevicesManager.", LogLevel.DEBUG);
+                    _logger.Loging(e);
+                    _logger.Loging("Clear device list in DevicesManager.", LogLevel.DEBUG);
                 }
                 if (item.IsOTAPValidationFailed)
                 {
@@ -152,7 +151,7 @@ namespace Pritatro.Common.ProxyCore.Processor
 
         private void ClearFiles(ProxyWorkObject item)
         {
-            ay.Loging("EndProcessor: Clear Files.", LogLevel.INFO);
+            _logger.Loging("EndProcessor: Clear Files.", LogLevel.INFO);
             // The upload-retry cache file is named after the job uuid with a .pcp extension. It is
             // dropped from CacheUploadFileList even when the file is already gone from disk.
             var clearUploadDepositoryFilePath = Path.Combine(EnvironmentHelper.ProxyFolder, "uploadRetryProxyCacheFiles", item.JobUuid + ".pcp");
@@ -288,7 +287,7 @@ namespace Pritatro.Common.ProxyCore.Processor
                     // other status check.
                     if (item.WorkListItemStatus.Equals(WorkListItemStatus.SucCompleted))
                     {
-                        ay.Loging(SummaryStr + "Delete_AsOfflineJobImportExport" + errorStr, LogLevel.WARN);
+                        _logger.Loging(SummaryStr + "Delete_AsOfflineJobImportExport" + errorStr, LogLevel.WARN);
                         this.GuiManager.UpdateGUIItemsStatus(new Guid(item.WorkID.WorkID), GuiStatusInfo.GuiState.Delete_AsOfflineJobImportExport,
                             item.ConnectionType, Convert.ToInt32(item.ErrorCode, CultureInfo.CurrentCulture));
                         return;
@@ -298,18 +297,18 @@ namespace Pritatro.Common.ProxyCore.Processor
                     // also cancelled it. A server cancel falls through to the branches below.
                     if (item.JobStatus != WorkItemJobStatus.Cancel && item.IsDpCanceledOfflineJob)
                     {
-                        ay.Loging(SummaryStr + "The job is Canceled by DP." + errorStr, LogLevel.WARN);
+                        _logger.Loging(SummaryStr + "The job is Canceled by DP." + errorStr, LogLevel.WARN);
                         this.GuiManager.UpdateGUIItemsStatus(new Guid(item.WorkID.WorkID), GuiStatusInfo.GuiState.CANCELbyDP_OfflineJob,
                             item.ConnectionType, Convert.ToInt32(item.ErrorCode, CultureInfo.CurrentCulture));
                     }
                     else if (item.IsSucceed && item.IsJobStatusRunning)
                     {
-                        ay.Loging(SummaryStr + "The job performed", LogLevel.WARN);
+                        _logger.Loging(SummaryStr + "The job performed", LogLevel.WARN);
                         this.GuiManager.UpdateGUIItemsStatus(new Guid(item.WorkID.WorkID), GuiStatusInfo.GuiState.Performed, item.ConnectionType);
                     }
                     else if (item.IsSucceed && item.Task.TasksCount == 1 && item.Task.TasksList[0].TaskOpType == TaskOpType.SwitchOver)
                     {
-                        ay.Loging(SummaryStr + "The switchOver job performed but this job is cancelled in server.", LogLevel.WARN);
+                        _logger.Loging(SummaryStr + "The switchOver job performed but this job is cancelled in server.", LogLevel.WARN);
                         this.GuiManager.UpdateGUIItemsStatus(new Guid(item.WorkID.WorkID), GuiStatusInfo.GuiState.Delete_SwitchOverSuc, item.ConnectionType);
                     }
                     else if (!item.IsSucceed && item.IsJobStatusRunning)
@@ -318,36 +317,36 @@ namespace Pritatro.Common.ProxyCore.Processor
                         {
                             if (item.IsOfflineJob)
                             {
-                                ay.Loging(SummaryStr + "The job cancelled by sever.", LogLevel.WARN);
+                                _logger.Loging(SummaryStr + "The job cancelled by sever.", LogLevel.WARN);
                                 this.GuiManager.UpdateGUIItemsStatus(new Guid(item.WorkID.WorkID), GuiStatusInfo.GuiState.Delete_JobCancelByServer_FromOfflineToOnline, item.ConnectionType);
                             }
                             else
                             {
-                                ay.Loging(SummaryStr + "The job cancelled by sever, but it already performed before cancel event arrived.", LogLevel.WARN);
+                                _logger.Loging(SummaryStr + "The job cancelled by sever, but it already performed before cancel event arrived.", LogLevel.WARN);
                                 this.GuiManager.UpdateGUIItemsStatus(new Guid(item.WorkID.WorkID), GuiStatusInfo.GuiState.Delete_SwitchOverSuc, item.ConnectionType);
                             }
                         }
                         else if (item.JobStatus == WorkItemJobStatus.Expired)
                         {
-                            ay.Loging(SummaryStr + "The job expired by sever, but it already performed before cancel event arrived.", LogLevel.WARN);
+                            _logger.Loging(SummaryStr + "The job expired by sever, but it already performed before cancel event arrived.", LogLevel.WARN);
                             this.GuiManager.UpdateGUIItemsStatus(new Guid(item.WorkID.WorkID), GuiStatusInfo.GuiState.Expired, item.ConnectionType);
                         }
                         else if (item.JobStatus == WorkItemJobStatus.Deleted)
                         {
                             if (item.IsOfflineJob)
                             {
-                                ay.Loging(SummaryStr + "The job deleted by sever.", LogLevel.WARN);
+                                _logger.Loging(SummaryStr + "The job deleted by sever.", LogLevel.WARN);
                                 this.GuiManager.UpdateGUIItemsStatus(new Guid(item.WorkID.WorkID), GuiStatusInfo.GuiState.Delete_JobCancelByServer_FromOfflineToOnline, item.ConnectionType);
                             }
                             else
                             {
-                                ay.Loging(SummaryStr + "The job deleted by sever, but it already performed before cancel event arrived.", LogLevel.WARN);
+                                _logger.Loging(SummaryStr + "The job deleted by sever, but it already performed before cancel event arrived.", LogLevel.WARN);
                                 this.GuiManager.UpdateGUIItemsStatus(new Guid(item.WorkID.WorkID), GuiStatusInfo.GuiState.Completed, item.ConnectionType);
                             }
                         }
                         else
                         {
-                            ay.Loging(SummaryStr + "The job met error in excuting. " + errorStr, LogLevel.WARN);
+                            _logger.Loging(SummaryStr + "The job met error in excuting. " + errorStr, LogLevel.WARN);
                             // ExecutorUtility.IsError decides, from the connection type and error
                             // code, whether this shows as FAIL or Stop.
                             GuiManager.UpdateGUIItemsStatus(new Guid(item.WorkID.WorkID),
@@ -361,56 +360,56 @@ namespace Pritatro.Common.ProxyCore.Processor
                         {
                             if (item.IsOfflineJob)
                             {
-                                ay.Loging(SummaryStr + "The job cancelled by sever.", LogLevel.WARN);
+                                _logger.Loging(SummaryStr + "The job cancelled by sever.", LogLevel.WARN);
                                 this.GuiManager.UpdateGUIItemsStatus(new Guid(item.WorkID.WorkID), GuiStatusInfo.GuiState.Delete_OfflineJobCancelByServer,
                                   item.ConnectionType);
                             }
                             else
                             {
-                                ay.Loging(SummaryStr + "The job cancelled by sever.", LogLevel.WARN);
+                                _logger.Loging(SummaryStr + "The job cancelled by sever.", LogLevel.WARN);
                                 this.GuiManager.UpdateGUIItemsStatus(new Guid(item.WorkID.WorkID), GuiStatusInfo.GuiState.Delete_Cancel, item.ConnectionType);
                             }
                         }
                         else if (item.JobStatus == WorkItemJobStatus.Expired)
                         {
-                            ay.Loging(SummaryStr + "The job expired by sever.", LogLevel.WARN);
+                            _logger.Loging(SummaryStr + "The job expired by sever.", LogLevel.WARN);
                             this.GuiManager.UpdateGUIItemsStatus(new Guid(item.WorkID.WorkID), GuiStatusInfo.GuiState.Delete_Expire, item.ConnectionType);
                         }
                         else if (item.JobStatus == WorkItemJobStatus.Reserved)
                         {
-                            ay.Loging(SummaryStr + "The job is hanndled by another device programmer.", LogLevel.WARN);
+                            _logger.Loging(SummaryStr + "The job is hanndled by another device programmer.", LogLevel.WARN);
                             this.GuiManager.UpdateGUIItemsStatus(new Guid(item.WorkID.WorkID), GuiStatusInfo.GuiState.Delete_Reserved, item.ConnectionType);
                         }
                         else if (item.JobStatus == WorkItemJobStatus.Deleted)
                         {
                             if (item.IsOfflineJob)
                             {
-                                ay.Loging(SummaryStr + "The job deleted by sever.", LogLevel.WARN);
+                                _logger.Loging(SummaryStr + "The job deleted by sever.", LogLevel.WARN);
                                 this.GuiManager.UpdateGUIItemsStatus(new Guid(item.WorkID.WorkID), GuiStatusInfo.GuiState.Delete_OfflineJobCancelByServer,
                                    item.ConnectionType);
                             }
                             else
                             {
-                                ay.Loging(SummaryStr + "The job deleted by sever.", LogLevel.WARN);
+                                _logger.Loging(SummaryStr + "The job deleted by sever.", LogLevel.WARN);
                                 this.GuiManager.UpdateGUIItemsStatus(new Guid(item.WorkID.WorkID), GuiStatusInfo.GuiState.Delete_JobCancelFromServer,
                                      item.ConnectionType);
                             }
                         }
                         else if (item.LastWorkStatus == WorkStatus.QueryJob)
                         {
-                            ay.Loging(SummaryStr + "The job failed in query job from server." + errorStr, LogLevel.WARN);
+                            _logger.Loging(SummaryStr + "The job failed in query job from server." + errorStr, LogLevel.WARN);
                             this.GuiManager.UpdateGUIItemsStatus(new Guid(item.WorkID.WorkID), GuiStatusInfo.GuiState.QueryJobFail,
                                        item.ConnectionType, Convert.ToInt32(item.ErrorCode, CultureInfo.CurrentCulture));
                         }
                         else if (item.LastWorkStatus == WorkStatus.DownloadFiles)
                         {
-                            ay.Loging(SummaryStr + "The job failed in download job from server." + errorStr, LogLevel.WARN);
+                            _logger.Loging(SummaryStr + "The job failed in download job from server." + errorStr, LogLevel.WARN);
                             this.GuiManager.UpdateGUIItemsStatus(new Guid(item.WorkID.WorkID), GuiStatusInfo.GuiState.DownloadFilesFail,
                                        item.ConnectionType, Convert.ToInt32(item.ErrorCode, CultureInfo.CurrentCulture));
                         }
                         else
                         {
-                            ay.Loging(SummaryStr + "The job failed." + errorStr, LogLevel.WARN);
+                            _logger.Loging(SummaryStr + "The job failed." + errorStr, LogLevel.WARN);
                             this.GuiManager.UpdateGUIItemsStatus(new Guid(item.WorkID.WorkID), GuiStatusInfo.GuiState.Delete_Fail,
                                      item.ConnectionType, Convert.ToInt32(item.ErrorCode, CultureInfo.CurrentCulture));
                         }

@@ -60,11 +60,11 @@ namespace Pritatro.Common.ProxyCore.Processor
                                      "Work ID: [ " + item.WorkID.WorkID + " ]" + Environment.NewLine +
                                      "@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@@";
             }
-            ay.Loging(str, LogLevel.WARNING);
-            ay.Loging("Update Gui Item to AwaitingUploadingFiles", LogLevel.WARNING);
+            _logger.Loging(str, LogLevel.WARNING);
+            _logger.Loging("Update Gui Item to AwaitingUploadingFiles", LogLevel.WARNING);
             ProxyCommProcessFunctions.UpdateGUIItem(item, this.GuiManager);
 
-            ay.Loging("Upload Status and Files", LogLevel.WARNING);
+            _logger.Loging("Upload Status and Files", LogLevel.WARNING);
             TasksByThread(item);
         }
 
@@ -98,8 +98,8 @@ namespace Pritatro.Common.ProxyCore.Processor
             }
             catch (Exception ex)
             {
-                ay.Loging(ex.Message, LogLevel.WARNING);
-                ay.Loging("unhandled exception in proxy upload processor", LogLevel.WARNING);
+                _logger.Loging(ex.Message, LogLevel.WARNING);
+                _logger.Loging("unhandled exception in proxy upload processor", LogLevel.WARNING);
             }
         }
 
@@ -170,7 +170,7 @@ namespace Pritatro.Common.ProxyCore.Processor
             try
             {
                 // notify GUI progress status
-                ay.Loging("Update GUI Item to UploadingFiles.", LogLevel.WARNING);
+                _logger.Loging("Update GUI Item to UploadingFiles.", LogLevel.WARNING);
 
                 // Only running jobs and canceled offline jobs are uploaded. Any other item skips
                 // Uploading and goes straight to the finally block, where it is ended.
@@ -188,7 +188,7 @@ namespace Pritatro.Common.ProxyCore.Processor
                 // updated.
                 if (CurrentProxyWorkItem.IsSucceed)
                 {
-                    ay.Loging(fault);
+                    _logger.Loging(fault);
                     if (fault.Detail != null)
                     {
                         CurrentProxyWorkItem.ErrorCode = fault.Detail.ErrorCode;
@@ -210,17 +210,17 @@ namespace Pritatro.Common.ProxyCore.Processor
                         {
                             // If the error report cannot reach the server, the item is pushed back
                             // to waiting rather than ended.
-                            ay.Loging(e);
+                            _logger.Loging(e);
                             //can not callback to DP indicate that network issue happened.
                             isPushBack = false;
                             CurrentProxyWorkItem.WorkStatus = WorkStatus.Waiting;
-                            ProxyCommProcessFunctions.PushBack(CurrentProxyWorkItem, _workItemManager, _guiManager, ay);
-                            ay.Loging("UploadJobProcessor: upload job fail exception by network dis-connect,push back to work list to retry later and cache file.", LogLevel.WARNING);
+                            ProxyCommProcessFunctions.PushBack(CurrentProxyWorkItem, _workItemManager, _guiManager, _logger);
+                            _logger.Loging("UploadJobProcessor: upload job fail exception by network dis-connect,push back to work list to retry later and cache file.", LogLevel.WARNING);
                         }
                     }
                     else
                     {
-                        ay.Loging("Job " + CurrentProxyWorkItem.JobUuid + " has been changed, just abandon this job.",
+                        _logger.Loging("Job " + CurrentProxyWorkItem.JobUuid + " has been changed, just abandon this job.",
                             LogLevel.WARNING_SUMMARY);
                     }
                 }
@@ -235,13 +235,13 @@ namespace Pritatro.Common.ProxyCore.Processor
                         CurrentProxyWorkItem.ErrorCode = CommonErrorCode.ERROR_UPLOAD_JOB_RESULT_TO_DP;
                     }
 
-                    ay.Loging("UploadJobProcessor: upload job fail exception, go end processor to remove it.", LogLevel.WARNING);
+                    _logger.Loging("UploadJobProcessor: upload job fail exception, go end processor to remove it.", LogLevel.WARNING);
                 }
 
             }
             catch (Exception ex)
             {
-                ay.Loging(ex);
+                _logger.Loging(ex);
 
                 // A non-fault exception gets two more attempts, each after a 5 s pause, so
                 // retrying takes at least 10 s. The success flag is set before the call, and an
@@ -250,7 +250,7 @@ namespace Pritatro.Common.ProxyCore.Processor
                 bool uploadRetrySuccess = false;
                 while (retryCount < 2 && !uploadRetrySuccess)
                 {
-                    ay.Loging("UploadJobProcessor: Retry upload job result to server ." + retryCount, LogLevel.WARNING);
+                    _logger.Loging("UploadJobProcessor: Retry upload job result to server ." + retryCount, LogLevel.WARNING);
                     try
                     {
                         Thread.Sleep(5000);
@@ -274,12 +274,12 @@ namespace Pritatro.Common.ProxyCore.Processor
                     }
                     else
                     {
-                        ay.Loging("UploadJobProcessor: Fail to cache! JobUUID is null or empty", LogLevel.WARNING);
+                        _logger.Loging("UploadJobProcessor: Fail to cache! JobUUID is null or empty", LogLevel.WARNING);
                     }
                 }
                 else
                 {
-                    ay.Loging("UploadJobProcessor: Success! Retry upload job result to server .", LogLevel.WARNING);
+                    _logger.Loging("UploadJobProcessor: Success! Retry upload job result to server .", LogLevel.WARNING);
                 }
             }
             finally
@@ -356,7 +356,7 @@ namespace Pritatro.Common.ProxyCore.Processor
                     {
                         // A failure here is only logged. The main cache file has already been
                         // written and the method goes on.
-                        ay.Loging("Failed to address the OfflineJob in CacheUploadProxyJob2File() of UploadJobProcessor." + ex.Message, 
+                        _logger.Loging("Failed to address the OfflineJob in CacheUploadProxyJob2File() of UploadJobProcessor." + ex.Message, 
                                                                                                                    LogLevel.WARNING_SUMMARY);
                     }
                 }
@@ -372,7 +372,7 @@ namespace Pritatro.Common.ProxyCore.Processor
             }
             catch (Exception ex)
             {
-                ay.Loging("Job finished, but cannot upload job result, also cannot cache job result: " + ex.Message, LogLevel.ERROR);
+                _logger.Loging("Job finished, but cannot upload job result, also cannot cache job result: " + ex.Message, LogLevel.ERROR);
 
                 // When caching fails, the display shows the upload as failed. After a minute the
                 // item is pushed back to waiting so it can be tried again.
@@ -380,7 +380,7 @@ namespace Pritatro.Common.ProxyCore.Processor
 
                 Thread.Sleep(60 * 1000);
                 CurrentProxyWorkItem.WorkStatus = WorkStatus.Waiting;
-                ProxyCommProcessFunctions.PushBack(CurrentProxyWorkItem, _workItemManager, this.GuiManager, ay);
+                ProxyCommProcessFunctions.PushBack(CurrentProxyWorkItem, _workItemManager, this.GuiManager, _logger);
             }
         }
 
