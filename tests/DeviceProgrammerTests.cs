@@ -19,7 +19,7 @@ using Xunit;
 namespace PritatroRMExecutor.Tests
 {
     /// <summary>
-    /// The device programmer's server jobs on simulated radios (issues 5 and 6): a user attaches
+    /// The device programmer's server jobs on simulated radios: a user attaches
     /// radios (files in the radio folder) and puts jobs and their codeplug files into the server
     /// stand-in's data folder; the tests read what the radio holds and what the server recorded.
     /// </summary>

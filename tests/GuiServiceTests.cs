@@ -13,7 +13,7 @@ using Xunit;
 namespace PritatroRMExecutor.Tests
 {
     /// <summary>
-    /// The GUI service (issue 10) through the GUI client stand-in: sessions, callbacks and the
+    /// The GUI service through the GUI client stand-in: sessions, callbacks and the
     /// operations of the device programmer (GuiWcf) and the job processor (JPGUIOperation).
     /// </summary>
     public class GuiServiceTests

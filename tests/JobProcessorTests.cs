@@ -10,7 +10,7 @@ using Xunit;
 namespace PritatroRMExecutor.Tests
 {
     /// <summary>
-    /// The job processor (issue 9): jobs a user puts into jpjobs/ of the server's data folder,
+    /// The job processor: jobs a user puts into jpjobs/ of the server's data folder,
     /// run through the programming-tool stand-in (/CPSPath=) and finished on the server.
     /// </summary>
     public class JobProcessorTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace PritatroRMExecutor.Tests
 {
     /// <summary>
-    /// Offline jobs (issue 7): the device programmer started with offline programming among its
+    /// Offline jobs: the device programmer started with offline programming among its
     /// connection methods, a GUI client that lists and downloads the server's jobs, and radios of
     /// the jobs' serials attached later.
     /// </summary>
