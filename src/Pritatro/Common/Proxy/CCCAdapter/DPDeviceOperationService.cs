@@ -162,22 +162,8 @@ namespace Pritatro.Common.Proxy.CCCAdapter
         {
             if (_opType != opType)
             {
-                Dispose();
-                Thread.Sleep(ReOpSessionInterval);
-                _devOp = _deviceServiceManager.GetDeviceOperationService(_evtHandler);
-                var previousOpType = _opType;
-                _opType = opType;
-                // SessionID still holds the closed session's ID, because Dispose does not clear
-                // it. It is passed as the previous session.
-                try
-                {
-                    OpenSessionWithRetry(new SessionParameter(_devInfo.ConnectionInfo.SessionID));
-                }
-                catch
-                {
-                    _opType = previousOpType;
-                    throw;
-                }
+                // The reopen of RecreateSession, with the pending-deploy flag left as it is.
+                RecreateSession(opType, _pendingDeploy);
             }
         }
 
@@ -281,6 +267,8 @@ namespace Pritatro.Common.Proxy.CCCAdapter
             _devOp = _deviceServiceManager.GetDeviceOperationService(_evtHandler);
             var previousOpType = _opType;
             _opType = operation;
+            // SessionID still holds the closed session's ID, because Dispose does not clear
+            // it. It is passed as the previous session.
             try
             {
                 OpenSessionWithRetry(new SessionParameter(_devInfo.ConnectionInfo.SessionID));
