@@ -472,7 +472,7 @@ namespace Pritatro.Common.ConfigurationGUI
             if (SplashScreen == null)
                 return;
 
-            if ((bool)SplashScreen.Dispatcher.Invoke(new System.Func<bool>(() => SplashScreen.Visibility == System.Windows.Visibility.Visible)))
+            if (SplashScreen.Dispatcher.Invoke(() => SplashScreen.Visibility == System.Windows.Visibility.Visible))
             {
                 System.Threading.Thread.Sleep(3000);
             }
