@@ -215,13 +215,20 @@ namespace PritatroRMExecutor.Tests
                 environment.StartHost("ProxyApp");
                 var client = WaitingForConfirmation(environment, "SER007", out Guid job, out string item);
                 string radio = environment.RadioFile("SER007");
+                string locked = "DPLockJob job " + job + ": locked", unlocked = "DPUnlockJob job " + job + ": unlocked";
+                int Count(string result) => Regex.Matches(environment.ResultsLog(), result).Count;
 
+                // Discovery looks at the radio folder once a second and tells of a detach only after
+                // it has seen the attach, so each change waits for the one before to be seen.
+                Assert.True(environment.Host.WaitForOutput("event type: CCCDeviceAttached", 30), environment.Host.Output);
                 File.Delete(Path.Combine(environment.RadioFolder, "SER007.radio"));
-                WaitForResult(environment, "DPUnlockJob job " + job + ": unlocked", 30);
+                Assert.True(environment.Host.WaitForOutput("event type: CCCDeviceDetached", 30), environment.Host.Output);
+                Assert.True(environment.WaitFor(() => Count(unlocked) == Count(locked), 30), environment.ResultsLog());
                 Assert.DoesNotContain("DPStartJob job " + job, environment.ResultsLog());
 
+                int locks = Count(locked);
                 File.WriteAllText(Path.Combine(environment.RadioFolder, "SER007.radio"), radio);
-                Assert.True(environment.WaitFor(() => Regex.Matches(environment.ResultsLog(), "DPLockJob job " + job + ": locked").Count == 2, 60), environment.ResultsLog());
+                Assert.True(environment.WaitFor(() => Count(locked) > locks, 60), environment.ResultsLog());
                 Assert.True(environment.WaitFor(() => Regex.Matches(client.Output, "state=PENDING").Count > 1, 30), client.Output);
                 string again = Regex.Matches(client.Output, "item ([0-9a-f-]+) state=PENDING").Cast<Match>().Last().Groups[1].Value;
                 client.Ask("exec " + again, "ExectueJob " + again + " done", 30);
