@@ -228,7 +228,7 @@ namespace PritatroRMExecutor.Tests
 
                 int locks = Count(locked);
                 File.WriteAllText(Path.Combine(environment.RadioFolder, "SER007.radio"), radio);
-                Assert.True(environment.WaitFor(() => Count(locked) > locks, 60), environment.ResultsLog());
+                Assert.True(environment.WaitFor(() => Count(locked) == locks + 1, 60), environment.ResultsLog());
                 Assert.True(environment.WaitFor(() => Regex.Matches(client.Output, "state=PENDING").Count > 1, 30), client.Output);
                 string again = Regex.Matches(client.Output, "item ([0-9a-f-]+) state=PENDING").Cast<Match>().Last().Groups[1].Value;
                 client.Ask("exec " + again, "ExectueJob " + again + " done", 30);
