@@ -618,8 +618,16 @@ namespace Pritatro.Common.ProxyCore
         private void HandleException(object downloadJobSequenceErg, OfflineJobInfoSummary offlineJobInfo, ProxyWorkObject jobWorkObject, Exception ex)
         {
             // Cleanup runs before the GUI is updated. jobWorkObject is null when creating the work
-            // object threw, and in that case no GUI item is touched.
-            ClearFilesOfJob(offlineJobInfo.JobSmmry.JobUuid.ToString(), offlineJobInfo.PackageName);
+            // object threw, and in that case no GUI item is touched. A failed cleanup is logged, so
+            // the failure is still reported to the waiting caller.
+            try
+            {
+                ClearFilesOfJob(offlineJobInfo.JobSmmry.JobUuid.ToString(), offlineJobInfo.PackageName);
+            }
+            catch (Exception clearEx)
+            {
+                _logger.Loging(string.Format(CultureInfo.InvariantCulture, "[OfflineJob] Failed to ClearFilesOfJob '{0}'. ", offlineJobInfo.JobSmmry.JobUuid) + clearEx.Message, LogLevel.ERROR);
+            }
             (downloadJobSequenceErg as DownloadJobSequenceArg).OutException = ex;
             
             if (jobWorkObject != null)
@@ -722,9 +730,9 @@ namespace Pritatro.Common.ProxyCore
             DownloadJobSequenceArg downloadJobSequenceErg = new DownloadJobSequenceArg(item);
             downloadJobOfflineThread.Start(downloadJobSequenceErg);
             // Waits in 60-second slices. Each time the event is not signalled, the server is
-            // probed; a failed probe aborts the worker, clears the job's files and throws. The
-            // loop ends only when the worker sets the event in its finally block, so the caller is
-            // held until the download finishes or the connection drops.
+            // probed; a failed probe aborts the worker, waits for it to end, clears the job's files
+            // and throws. The loop ends only when the worker sets the event in its finally block,
+            // so the caller is held until the download finishes or the connection drops.
             while (!DownloadOfflineJobEvent.WaitOne(60000))
             {
                 if (!_serverAccessor.Testavailble())
@@ -733,6 +741,9 @@ namespace Pritatro.Common.ProxyCore
                     try
                     {
                         downloadJobOfflineThread.Abort();
+                        // The worker's own clean-up runs as it ends; it finishes before the files
+                        // are cleared here.
+                        downloadJobOfflineThread.Join();
                     }
                     catch (Exception ex)
                     {
