@@ -44,6 +44,9 @@ namespace Pritatro.Common.ProxyCore.Processor
         /// </summary>
         private readonly System.Timers.Timer _timeToLive;
         private readonly bool _timerEnabled;
+        // Set by the rollback timer when it has ended this processor's item and set it back to
+        // pending, so the executor's late result is not handed on as well.
+        private bool _rolledBack;
         public ExecutionJobProcessor(PackagesDepository packagesDepository, OfflineJobsManager offlineJobsManager,
             GUIManager guiManager, DPWorkItemFactory dpWorkItemFactory, GUIClientManager guiClientManager,
             IServiceFactory serviceFactory, AppConfiguration appConfiguration, ICommonLog logger) : base(packagesDepository, offlineJobsManager, guiManager, dpWorkItemFactory, serviceFactory, logger)
@@ -241,6 +244,10 @@ namespace Pritatro.Common.ProxyCore.Processor
                     _timeToLive.Stop();
                     TraceLogger.Instance.WriteInfo($"timeToLive_Expired was stopped in ExecutionjobProcessor for {CurrentProxyWorkItem}");
                 }
+                if (_rolledBack)
+                {
+                    return;
+                }
 
                 // Offline jobs keep their result in the local cache. Both events are signalled so
                 // the offline dispatcher and the resource waiters can proceed.
@@ -284,7 +291,10 @@ namespace Pritatro.Common.ProxyCore.Processor
                 {
                     _timeToLive.Stop();
                 }
-                ExceptionHandler(ex);
+                if (!_rolledBack)
+                {
+                    ExceptionHandler(ex);
+                }
             }
             finally
             {
@@ -328,6 +338,7 @@ namespace Pritatro.Common.ProxyCore.Processor
                     }
 
                     //Remove Expired items
+                    _rolledBack = timeoutItems.Exists(x => x.Item1 == item);
                     foreach (var timeoutItem in timeoutItems)
                     {
                         EndWork((timeoutItem.Item1 as Proxy.Model.ProxyWorkObject));
