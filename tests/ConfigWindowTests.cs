@@ -39,6 +39,26 @@ namespace PritatroRMExecutor.Tests
             Assert.False(configuration.LogEnable);
         }
 
+        /// <summary>
+        /// user.config names a PN gateway and keeps the default index 0, as a hand-set
+        /// configuration does; choosing None (index 0) in the window is still a change to save.
+        /// </summary>
+        [Fact]
+        public void ChoosingNoPNGatewayCountsAsAChange()
+        {
+            var container = MainProgram.ConfigureApplicationAndCreateDependencyContainer(new[] { "/console", "/Executor=Cruncher" });
+            var configuration = container.Resolve<AppConfiguration>();
+            configuration.PNName = "PN1";
+            configuration.PnIndex = 0;
+            var model = new AppConfigViewModel(true, null, null, container.Resolve<ConfigFileManager>(), configuration, container.Resolve<ICommonLog>());
+            model.Read();
+            var original = new Original(model, configuration);
+            Assert.False(original.CheckValueChanged(model));
+
+            model.PNValue = "None";
+            Assert.True(original.CheckValueChanged(model));
+        }
+
         [Fact]
         public void TestConnectionPingsTheServerThroughTheJobProcessorsGuiService()
         {

@@ -227,9 +227,9 @@ namespace Pritatro.Common.ConfigurationGUI
                 return true;
             if (iTMServerPort != appConfig.ITMServerPort)
                 return true;
-            // The PN value is counted only when the proxy mode is not the default and the PAC type
-            // is the default. In every other combination, edits to PN alone do not register.
-            if (proxyMode != default(ProxyMode) && appConfig.PACsType == default(PACType) && pnValue != appConfig.PNValue)
+            // The PN value is compared as the GDG and PM values are: its index alone misses a
+            // choice at the saved index, such as None while user.config keeps index 0.
+            if (pnValue != appConfig.PNValue)
                 return true;
             // Only the view side is trimmed, so spaces typed around the password are not counted
             // as a change.
